@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build PosPrinterSuite.slnx
-stubs/install.sh
+stubs/install.sh "${BuildRoot:-.}/bin"
 export MONO_IOMAP=all
 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    bin/*.Tests.dll -parallel none -noshadow
+    "${BuildRoot:-.}"/bin/*.Tests.dll -parallel none -noshadow

@@ -5,5 +5,10 @@ cd "$(dirname "$0")/.."
 dotnet build PosPrinterSuite.slnx
 stubs/install.sh "${BuildRoot:-.}/bin"
 export MONO_IOMAP=all
-xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    "${BuildRoot:-.}"/bin/*.Tests.dll -parallel none -noshadow
+# One runner process per test assembly: Mono aborts when several run in one process.
+status=0
+for tests in "${BuildRoot:-.}"/bin/*.Tests.dll; do
+    xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+        "$tests" -parallel none -noshadow || status=1
+done
+exit $status

@@ -210,7 +210,7 @@ namespace MelraLin
         /// The fields from here to jrnNearEnd are snapshots taken when the device is enabled.
         /// ThreadFunction compares them with live values to detect changes.
         /// </summary>
-        PowerState powerstate;
+        Microsoft.PointOfService.PowerState powerstate;
         /// <summary>
         /// The last result code handed back to COM. Reading it through GetPropertyNumber resets it
         /// to Success.
@@ -911,12 +911,10 @@ namespace MelraLin
             {
                 retVal = this.RaiseException(objPOSException, ref resultCode, ref resultCodeExtended);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                if (ex.Message.ToString().Trim() == "Exception has been thrown by the target of an invocation.")
-                {
-                    retVal = (int)ErrorCode.NoService;
-                }
+                // The service object could not be created or could not open its device.
+                retVal = (int)ErrorCode.NoService;
             }
 
             return retVal;
@@ -996,9 +994,8 @@ namespace MelraLin
                     break;
                 case PIDXPtr_CharacterSetList:
                     // Lists are joined with a comma and the trailing comma is cut off. For
-                    // example, [437, 850] becomes "437,850". An empty list makes Substring(0, -1)
-                    // throw ArgumentOutOfRangeException. The same holds for every list case built
-                    // this way below.
+                    // example, [437, 850] becomes "437,850", and an empty list "". The same holds
+                    // for every list case built this way below.
                     String cSetList = "";
 
                     foreach (int cs in this.objPosPrinter.CharacterSetList)
@@ -1006,12 +1003,11 @@ namespace MelraLin
                         cSetList += cs.ToString() + ",";
                     }
 
-                    propertyString = cSetList.Substring(0, cSetList.Length - 1);
+                    propertyString = cSetList.TrimEnd(',');
                     break;
                 case PIDXPtr_FontTypefaceList:
                     string strTemp = "";
-                    // This list is built without a trailing comma, so an empty typeface list
-                    // yields an empty string instead of an exception.
+                    // This list is built without a trailing comma.
                     for (int i = 0; i < this.objPosPrinter.FontTypefaceList.Length; i++)
                     {
                         if (strTemp.Length > 0)
@@ -1030,7 +1026,7 @@ namespace MelraLin
                         jrnList += jn.ToString() + ",";
                     }
 
-                    propertyString = jrnList.Substring(0, jrnList.Length - 1);
+                    propertyString = jrnList.TrimEnd(',');
                     break;
                 case PIDXPtr_ErrorString:
                     propertyString = this.objPosPrinter.ErrorString;
@@ -1058,7 +1054,7 @@ namespace MelraLin
                         recBarList += rr.ToString() + ",";
                     }
 
-                    propertyString = recBarList.Substring(0, recBarList.Length - 1);
+                    propertyString = recBarList.TrimEnd(',');
                     break;
 
                 case PIDXPtr_RecBitmapRotationList:
@@ -1069,7 +1065,7 @@ namespace MelraLin
                         recBmpList += rr.ToString() + ",";
                     }
 
-                    propertyString = recBmpList.Substring(0, recBmpList.Length - 1);
+                    propertyString = recBmpList.TrimEnd(',');
                     break;
                 case PIDXPtr_RecLineCharsList:
                     String recLineList = "";
@@ -1078,7 +1074,7 @@ namespace MelraLin
                         recLineList += rn.ToString() + ",";
                     }
 
-                    propertyString = recLineList.Substring(0, recLineList.Length - 1);
+                    propertyString = recLineList.TrimEnd(',');
                     break;
 
                 case PIDXPtr_SlpBarCodeRotationList:
@@ -1089,7 +1085,7 @@ namespace MelraLin
                         slpBarList += rr.ToString() + ",";
                     }
 
-                    propertyString = slpBarList.Substring(0, slpBarList.Length - 1);
+                    propertyString = slpBarList.TrimEnd(',');
                     break;
 
                 case PIDXPtr_SlpLineCharsList:
@@ -1099,7 +1095,7 @@ namespace MelraLin
                         slpLineList += rn.ToString() + ",";
                     }
 
-                    propertyString = slpLineList.Substring(0, slpLineList.Length - 1);
+                    propertyString = slpLineList.TrimEnd(',');
                     break;
                 default:
                     propertyString = String.Empty;
@@ -2315,11 +2311,12 @@ namespace MelraLin
                                 objPosPrinter.AsyncMode = false;
                                 retVal = (Int32)ErrorCode.Success;
                             }
-                            // A handler is added on every successful set. After n sets, one
-                            // OutputCompleteEvent reaches co_OnOutputCompleteEvent n times.
+                            // The handler is taken off before it is added, so however often
+                            // AsyncMode is set, one OutputCompleteEvent is forwarded once.
                             System.Reflection.EventInfo objEvent = objPosPrinter.GetType().GetEvent("OutputCompleteEvent");
                             if (objEvent != null)
                             {
+                                objEvent.RemoveEventHandler(objPosPrinter, new OutputCompleteEventHandler(co_OnOutputCompleteEvent));
                                 objEvent.AddEventHandler(objPosPrinter, new OutputCompleteEventHandler(co_OnOutputCompleteEvent));
                             }
                         }

@@ -157,7 +157,7 @@ namespace PosPrinterSO
                         }
                         else if (stringArr[i] == EscSymbol)
                         {
-                            FormDataNew(EscSymbol, curHorzScale, curLineHeight, curHeightRatio,fontNumber, fontSize, charTotalWidth, isBold, underLineThickness);
+                            FormDataNew(EscSymbol, curHorzScale, curHeightRatio, curLineHeight, fontNumber, fontSize, charTotalWidth, isBold, underLineThickness);
                         }
                         else
                         {
@@ -1020,7 +1020,7 @@ namespace PosPrinterSO
                             formattedData.Append(data.Substring(0, valueN).ToUpper() + "\r\n");
                             if (data.Substring(valueN,(data.Length -valueN)).Length> 0)
                             {
-                                FormJustificationString(data, "0", "0");
+                                FormJustificationString(data.Substring(valueN), "0", "0");
                             }
                         }
                         break;

@@ -11,6 +11,12 @@ using Microsoft.PointOfService.BaseServiceObjects;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using CPCLBarcodeLib;
+using UsbPortCommunication;
+using BluetoothCommunication;
+using SerialPortCommunication;
+using TCPLibraryCommunication;
+using FilePortCommunication;
+using ParallelPortCommunication;
 
 
 namespace PosPrinterSO

@@ -229,10 +229,7 @@ namespace PosPrinterSO
                         case "MarkFeedOperation":
                             MarkFeedOperation markedOp = (MarkFeedOperation)printOp;
                             var dataToFeed = FormDataMarkFeed(markedOp.Type);
-                            // bitmapData is never cleared inside the loop, so a second mark feed
-                            // in the same collection resends the first feed's commands along with
-                            // its own.
-                            bitmapData.Append(dataToFeed.ToString());
+                            bitmapData = dataToFeed;
                             inputData = new StringBuilder();
                             inputData.Append("Mark Feed Type" + markedOp.Type.ToString());
                             // A mark feed is printed at once as a form of its own, without a FORM
@@ -244,6 +241,10 @@ namespace PosPrinterSO
                             LogInfo("Mark Feed Input:", inputData.ToString());
                             PrintData(strFormHeader.ToString());
                             this.ResetToDefault();
+                            break;
+                        case "CutPaperOperation":
+                            // The cut goes into the form being built, after the text before it.
+                            this.CutPaperImpl(((CutPaperOperation)printOp).Percentage);
                             break;
                         default:
                             break;

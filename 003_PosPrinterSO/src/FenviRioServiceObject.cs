@@ -272,9 +272,9 @@ namespace PosPrinterSO
                 }
                 SetStatisticValue("Interface", interfaceType);
 
-                if (GetConfigurationProperty("labelLength") != null)
+                if (GetConfigurationProperty("labellength") != null)
                 {
-                    labelLength = Convert.ToInt32(GetConfigurationProperty("labelLength").ToString());
+                    labelLength = Convert.ToInt32(GetConfigurationProperty("labellength").ToString());
                     labelLengthChk = labelLength;
                 }
                 if (GetConfigurationProperty("pagewidth") != null)
@@ -295,8 +295,13 @@ namespace PosPrinterSO
                     // even though the other margins are Int32.
                     yPos = Convert.ToUInt16(GetConfigurationProperty("lHomeTop"));
                 }
-                // isContinuous is tested here before trackingmode is read further down, so this
-                // check uses the field's prior value, not this device's configuration.
+                // GetConfigurationProperty("trackingmode") is used without a null check, so a
+                // device with no trackingmode setting throws here and Open fails.
+                trackingMode = GetConfigurationProperty("trackingmode");
+                if (trackingMode.ToUpper() != "CONTINUOUS")
+                {
+                    isContinuous = false;
+                }
                 if (isContinuous == true)
                 {
                     yPos = 0;
@@ -317,10 +322,10 @@ namespace PosPrinterSO
                 {
                     parity = Convert.ToByte(GetConfigurationProperty("Parity"));
                 }
-                if (GetConfigurationProperty("dpi") != null)
+                if (GetConfigurationProperty("DPI") != null)
                 {
 
-                    dpi = GetConfigurationProperty("dpi").ToUpper();
+                    dpi = GetConfigurationProperty("DPI").ToUpper();
                 }
                 if (GetConfigurationProperty("TimeOut") != null && GetConfigurationProperty("TimeOut").Length > 0)
                 {
@@ -334,9 +339,9 @@ namespace PosPrinterSO
                 {
                     dataBits = Convert.ToByte(GetConfigurationProperty("DataBits"));
                 }
-                if (GetConfigurationProperty("PortNumber") != null)
+                if (GetConfigurationProperty("portNumber") != null)
                 {
-                    portno = Convert.ToInt32(GetConfigurationProperty("PortNumber"));
+                    portno = Convert.ToInt32(GetConfigurationProperty("portNumber"));
                 }
                 if (GetConfigurationProperty("PortName") != null)
                 {
@@ -360,11 +365,17 @@ namespace PosPrinterSO
                     recLinesToPaperCut =
                         Convert.ToByte(GetConfigurationProperty("RecLinesToPaperCut"));
                 }
-                // GetConfigurationProperty("trackingmode") is used without a null check, so a
-                // device with no trackingmode setting throws here and Open fails.
-                if (GetConfigurationProperty("trackingmode").ToUpper() != "CONTINUOUS")
+                if (GetConfigurationProperty("operationmode") != null)
                 {
-                    isContinuous = false;
+                    opearationMode = GetConfigurationProperty("operationmode").ToUpper();
+                }
+                if (GetConfigurationProperty("NotifyTearOff") != null)
+                {
+                    notifyTearOff = GetConfigurationProperty("NotifyTearOff").ToUpper();
+                }
+                if (GetConfigurationProperty("isCutterEquipped") != null)
+                {
+                    hasCutter = GetConfigurationProperty("isCutterEquipped").ToUpper();
                 }
 
                 if (GetConfigurationProperty("EnableAuditLog") != null)
@@ -445,7 +456,7 @@ namespace PosPrinterSO
                 this.Properties.CapUpdateFirmware = false;
                 this.Properties.CapPowerReporting = PowerReporting.Standard;
                 this.PowerNotify = PowerNotification.Enabled;
-                this.Properties.CapStatisticsReporting = false;
+                this.Properties.CapStatisticsReporting = true;
                 this.Properties.CapUpdateStatistics = false;
 
                 this.Properties.ServiceObjectDescription = "Northwind CPCL Service Object";
@@ -576,7 +587,7 @@ namespace PosPrinterSO
                 // periodInterval is already in milliseconds, because Open converted it.
                 objTimer = new System.Threading.Timer(objTimerCallback, null, dueTimeInterval, periodInterval);
 
-                this.Properties.PowerState = PowerState.Online;
+                this.Properties.PowerState = Microsoft.PointOfService.PowerState.Online;
             }
             catch (Exception ex)
             {

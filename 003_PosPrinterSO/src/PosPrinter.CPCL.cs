@@ -1211,7 +1211,7 @@ namespace PosPrinterSO
             }
         }
 
-        public override PowerState PowerState
+        public override Microsoft.PointOfService.PowerState PowerState
         {
             get
             {

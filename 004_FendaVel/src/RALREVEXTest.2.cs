@@ -296,6 +296,7 @@ namespace FendaVel
             this.txtLogoData.Name = "txtLogoData";
             this.txtLogoData.Size = new System.Drawing.Size(96, 20);
             this.txtLogoData.TabIndex = 26;
+            this.txtLogoData.TextChanged += new System.EventHandler(this.txtLogoData_TextChanged);
             // 
             // lblLogoPosition
             // 
@@ -1316,7 +1317,7 @@ namespace FendaVel
             this.txtPrintData1.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtPrintData1.Size = new System.Drawing.Size(183, 16);
             this.txtPrintData1.TabIndex = 10;
-            this.txtPrintData1.TextChanged += new System.EventHandler(this.txtPrintData_TextChanged);
+            this.txtPrintData.TextChanged += new System.EventHandler(this.txtPrintData_TextChanged);
             // 
             // sbRALREVEX
             // 

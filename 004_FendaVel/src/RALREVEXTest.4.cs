@@ -397,7 +397,7 @@ namespace FendaVel
                 {
                     enableFlag = true;
                 }
-                sbRALREVEX.Text = "Printer Enabled";
+                sbRALREVEX.Text = chkDeviceEnabled.Checked ? "Printer Enabled" : "Printer Disabled";
             }
             catch (Exception ex)
             {

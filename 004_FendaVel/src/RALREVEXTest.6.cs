@@ -314,9 +314,9 @@ namespace FendaVel
 				if(this.objPOSPrinter != null)
 				{
 					PropertyInfo info;
-					// The name must match exactly, lowercase first letter included. If the
+					// The name must match exactly (GetProperty is case-sensitive). If the
 					// property exists but returns null, ToString throws and the dump is aborted.
-					info = this.objPOSPrinter.GetType().GetProperty("serviceObjectName");
+					info = this.objPOSPrinter.GetType().GetProperty("ServiceObjectName");
 					if (info != null)
 					{						
 						phyDeviceName = info.GetValue(this.objPOSPrinter, null).ToString();

@@ -9,7 +9,7 @@ namespace FendaVel
     using System.Drawing.Printing;
     using System.Resources;
     using Microsoft.PointOfService;
-    using Utility;
+    using Utility = global::Utility;
 
     #region public partial class RALREVEXTest : System.Windows.Forms.Form
     public partial class RALREVEXTest : System.Windows.Forms.Form
@@ -193,14 +193,14 @@ namespace FendaVel
                 // The settings file is the one the runtime reports for this AppDomain. If it is
                 // missing, it is copied from a sibling whose name is the settings file's name
                 // minus its last extension plus ".exe.config". For example, C:\App\Tool.config
-                // would be copied from C:\App\Tool.exe.config.
+                // would be copied from C:\App\Tool.exe.config. With no such sibling (the usual
+                // C:\App\Tool.exe.config would name C:\App\Tool.exe.exe.config) nothing is copied.
                 string ConfigFileName = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-                if (!System.IO.File.Exists(ConfigFileName))
+                string ConfigSource = Path.Combine(Path.GetDirectoryName(ConfigFileName), Path.GetFileNameWithoutExtension(ConfigFileName) + ".exe.config");
+                if (!System.IO.File.Exists(ConfigFileName) && System.IO.File.Exists(ConfigSource))
                 {
-                    // File.Copy does not overwrite, so this runs only on the Exists miss above. An
-                    // IOException from it falls to the catch below and shows a message box rather
-                    // than stopping the form.
-                    System.IO.File.Copy(Path.Combine(Path.GetDirectoryName(ConfigFileName), Path.GetFileNameWithoutExtension(ConfigFileName) + ".exe.config"), ConfigFileName);
+                    // File.Copy does not overwrite, so this runs only on the Exists miss above.
+                    System.IO.File.Copy(ConfigSource, ConfigFileName);
                 }
 
                 Microsoft.Win32.RegistryKey rKey = null;
@@ -233,7 +233,7 @@ namespace FendaVel
                             rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
                         else
                             rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
-                        if (rKey.GetValue("FendaVel") != null)
+                        if (rKey != null && rKey.GetValue("FendaVel") != null)
                         {
                             this.logFile = rKey.GetValue("FendaVel").ToString();
                         }
@@ -243,7 +243,8 @@ namespace FendaVel
                     this.logFile = this.logFile + "\\FendaVel_Audit.txt";
                     // This closes whichever key is open at this point: the Logging key if the
                     // folder existed, otherwise the ControlAssemblies key opened just above.
-                    rKey.Close();
+                    if (rKey != null)
+                        rKey.Close();
                     rKey = null;
                 }
                 else
@@ -252,7 +253,7 @@ namespace FendaVel
                         rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
                     else
                         rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
-                    if (rKey.GetValue("FendaVel") != null)
+                    if (rKey != null && rKey.GetValue("FendaVel") != null)
                     {
                         this.logFile = rKey.GetValue("FendaVel").ToString();
                     }
@@ -260,7 +261,8 @@ namespace FendaVel
                     // backslash. A value of C:\Zen\ gives C:\Zen\logs\FendaVel_Audit.txt, while
                     // C:\Zen would give C:\Zenlogs\FendaVel_Audit.txt.
                     this.logFile = this.logFile + "logs\\FendaVel_Audit.txt";
-                    rKey.Close();
+                    if (rKey != null)
+                        rKey.Close();
                     rKey = null;
                 }
             }

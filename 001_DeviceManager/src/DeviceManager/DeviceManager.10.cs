@@ -153,6 +153,16 @@ namespace DeviceManager
 		}
 		
 		/// <summary>
+		/// eventhandler for the Configuration Settings page Click event. A click on the page
+		/// itself, not on one of its fields, changes nothing.
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void tabpageConfigSettings_Click(object sender, EventArgs e)
+		{
+		}
+		
+		/// <summary>
 		/// eventhandler for PortName SelectedIndexChanged event
 		/// </summary>
 		/// <param name="sender"></param>

@@ -749,6 +749,77 @@ namespace DeviceManager {
             }
         }
 
+        // The font fields move on to the next field on Return, as the kiosk fields do.
+        private void txtFontName_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+        private void txtFontSize_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+        private void txtFontHeight_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+        private void txtFontWidth_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+        private void txtLineHeight_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+        private void txtInterGap_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+        private void txtCharWidth_KeyDown(object sender, KeyEventArgs e) { txtUncutAmount_KeyDown(sender, e); }
+
+        /// <summary>
+        /// Like the cut margin, the other kiosk values are brought into their ranges (those of
+        /// ValidateKioskProperties) when focus leaves.
+        /// </summary>
+        private void txtRetractTimeout_Leave(object sender, EventArgs e) {
+            KioskValueLeave(txtRetractTimeout, "Retract timeout", 0, 300, false);
+        }
+
+        private void txtPresenterLoopLength_Leave(object sender, EventArgs e) {
+            KioskValueLeave(txtPresenterLoopLength, "Presenter loop length", 3, 1023, true);
+        }
+
+        private void txtPresentLength_Leave(object sender, EventArgs e) {
+            KioskValueLeave(txtPresentLength, "Present length", 0, 255, false);
+        }
+
+        private void txtWallCompensation_Leave(object sender, EventArgs e) {
+            KioskValueLeave(txtWallCompensation, "Wall compensation", 0, 255, false);
+        }
+
+        private void KioskValueLeave(TextBox valueBox, string valueName, double minValue, double maxValue, bool zeroAllowed) {
+            try {
+                KioskValueValidation(valueBox, valueName, minValue, maxValue, zeroAllowed);
+            } catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), "Fabrikam OPOS Device Manager " + version, MessageBoxButtons.OK, MessageBoxIcon.Hand); }
+        }
+
+        /// <summary>
+        /// Keeps the uncut amount at 0 or between 10 and 60 inclusive.
+        /// </summary>
+        private void UncutAmountValidation() {
+            KioskValueValidation(txtUncutAmount, "Uncut amount", 10, 60, true);
+        }
+
+        /// <summary>
+        /// Keeps a kiosk value between minValue and maxValue inclusive, or at 0 when zeroAllowed,
+        /// as CutMarginValidation does for the cut margin: an empty field becomes the lowest
+        /// allowed value, a value above the range becomes maxValue and one below it minValue, each
+        /// with a message; a value in range is left as it is with no message.
+        /// </summary>
+        private void KioskValueValidation(TextBox valueBox, string valueName, double minValue, double maxValue, bool zeroAllowed) {
+            string msg = string.Empty;
+            ClearKioskErrorProvider();
+
+            if (valueBox.Text.Trim().Length == 0) {
+                valueBox.Text = zeroAllowed ? "0" : minValue.ToString();
+                msg = "Invalid value..." + valueName + " set to Minimum value";
+            } else {
+                double value = Convert.ToDouble(valueBox.Text);
+
+                if ((zeroAllowed && value == 0) || (value >= minValue && value <= maxValue)) {
+                    return;
+                }
+
+                valueBox.Text = (value > maxValue ? maxValue : minValue).ToString();
+                msg = "Invalid value..." + valueName + " set to " + (value > maxValue ? "Maximum" : "Minimum") + " value";
+                this.tabctrlMain.SelectedIndex = 3;
+            }
+
+            dmErrorProvider.SetError(valueBox, msg);
+            lblErrorMsg.Text = msg;
+        }
+
         private void txtCutMargin_Leave(object sender, EventArgs e) {
             try {
                 CutMarginValidation();

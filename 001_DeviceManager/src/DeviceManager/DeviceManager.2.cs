@@ -2,14 +2,9 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using OposChSkt_CCO_1_11_Library;
-using OposPntr_CCO_1_11_Library;
-using OposToneIndicator_CCO_1_11_Library;
-using OposCashDrawer_CCO_1_11_Library;
 using System.Threading;
 using Microsoft.Win32;
 using System.Xml.Serialization;
-using CustomPropertyGridTest;
 using System.Collections.Generic;
 using System.Net.Sockets;
 

@@ -203,16 +203,9 @@ namespace DeviceManager
 											// The node is renamed in place rather than rebuilt, so
 											// its parent and icon are preserved.
 											treeNodePrinter[temp].Nodes[j].Text = deviceNamemodifiable;								
-											if (updateConfirmed)
-											{
-											tvListDevice.SelectedNode		= treeNodePrinter[temp].Nodes[j]; 
-											} 
-											else
-											{
-											// This selects the new detached node, which was never
-											// added to the tree.
-											tvListDevice.SelectedNode = node;
-											}
+											// The renamed node is selected, so the device is shown under its
+											// new name.
+											tvListDevice.SelectedNode = treeNodePrinter[temp].Nodes[j];
 											tvListDevice.Focus();
 											return;
 										 }
@@ -261,14 +254,7 @@ namespace DeviceManager
 											if(((treeNodePrinter[temp].Nodes[j].Text.ToUpper().Trim()) == deviceName.ToUpper().Trim()))
 											{
 												treeNodePrinter[temp].Nodes[j].Text = deviceNamemodifiable;								
-												if (updateConfirmed)
-												{
-													tvListDevice.SelectedNode				= treeNodePrinter[temp].Nodes[j]; 
-												} 
-												else
-												{
-													tvListDevice.SelectedNode = node; 
-												}
+												tvListDevice.SelectedNode = treeNodePrinter[temp].Nodes[j];
 											tvListDevice.Focus();
 											return;
 											}

@@ -3,8 +3,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using XmlRW;
-using System.Diagnostics.PerformanceData;
 
 #endregion
 
@@ -128,26 +126,9 @@ namespace DeviceManager
                     dataBits = cmbDataBits.Text;
                     stopBit = cmbStopBits.Text;
 
-                    // The parity box text is expected to be a digit from "0" to "4", which is
-                    // mapped to a name. Any other text leaves the previous parity value unchanged.
-                    switch (cmbParity.Text.Trim())
-                    {
-                        case "0":
-                            parity = "None";
-                            break;
-                        case "1":
-                            parity = "Odd";
-                            break;
-                        case "2":
-                            parity = "Even";
-                            break;
-                        case "3":
-                            parity = "Mark";
-                            break;
-                        case "4":
-                            parity = "Space";
-                            break;
-                    }
+                    // Parity is stored as its code 0-4 (None, Odd, Even, Mark, Space), the index in
+                    // the parity box, as ParityValues reads it back.
+                    parity = cmbParity.SelectedIndex.ToString();
 
                     flowControl = cmbFlowCtrl.Text;
                     portType = cmbPortType.Text;

@@ -637,10 +637,8 @@ namespace DeviceManager
                     return;
                 }
 
-                printerXmlPath = System.Windows.Forms.Application.StartupPath;
-                printerXmlPath = Path.Combine(printerXmlPath, "RALREVEXPrinters.xml");
-                // Device discovery reads the model list from RALREVEXPrinters.xml in the application's
-                // startup folder.
+                // Device discovery reads the model list the model was picked from.
+                printerXmlPath = zposprinterName;
                 bool Status = hardwarePath.GetHardwarePathList(cmbDeviceName.SelectedItem.ToString(), printerXmlPath);
                 bool pidFlag = dmFlag;
                 // Both the search result and dmFlag must be true to show the missing-PID error.

@@ -183,7 +183,7 @@ namespace DeviceManager {
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constPageWidth, "400");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constDarkness, "0");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constPollingInterval, "1");
-                this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", "enableAuditLog", "OFF");
+                this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constEnableAuditLog, "OFF");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constPrintSpeed, "2");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constOrientation, "Off");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constMirrorImage, "Off");
@@ -192,7 +192,7 @@ namespace DeviceManager {
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constLabelHomeLeft, "10");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constLabelHomeTop, "10");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constMediaType, "Direct");
-                this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", "Trackingmode", "Continuous");
+                this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constTrackingMode, "Continuous");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constDPI, "203");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constDefaulFontSize, "28");
                 this.objRALREVEXConfig.WriteProperty("PRINTMANAGER", constDefaulFont, "0");

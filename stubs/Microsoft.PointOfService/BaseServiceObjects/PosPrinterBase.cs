@@ -19,7 +19,7 @@ namespace Microsoft.PointOfService.BaseServiceObjects
         // UnifiedPOS status that FlagWhenIdle asks for once all asynchronous output is done.
         private const int StatusIdle = 1001;
 
-        // The instance that holds each device's claim, by service object name and hardware path.
+        // The instance that holds each device's claim (see ClaimKey).
         private static readonly Dictionary<string, PosPrinterBase> claims = new Dictionary<string, PosPrinterBase>();
 
         private readonly List<KeyValuePair<string, string>> statistics = new List<KeyValuePair<string, string>>();
@@ -215,9 +215,13 @@ namespace Microsoft.PointOfService.BaseServiceObjects
             claimed = false;
         }
 
+        /// <summary>
+        /// The device's Device element in the configuration XML: service object, hardware path and
+        /// logical names.
+        /// </summary>
         private string ClaimKey
         {
-            get { return device != null ? device.ServiceObjectName + "|" + device.HardwarePath : GetType().FullName; }
+            get { return device != null ? device.ServiceObjectName + "|" + device.HardwarePath + "|" + string.Join("|", device.LogicalNames) : GetType().FullName; }
         }
 
         public override bool Claimed

@@ -45,6 +45,7 @@ namespace PosPrinterSO
             {
                 return NotOpen;
             }
+            Reconnect();
             try
             {
                 portStream.Write(data, 0, data.Length);
@@ -94,6 +95,13 @@ namespace PosPrinterSO
             }
         }
 
+        /// <summary>
+        /// Called before each send; a port whose connection can be lost opens it again here.
+        /// </summary>
+        protected virtual void Reconnect()
+        {
+        }
+
         public virtual void ClosePrinter()
         {
             if (portStream != null)
@@ -114,6 +122,7 @@ namespace TCPLibraryCommunication
     {
         private readonly int portNumber;
         private TcpClient client;
+        private string hostName;
 
         public EthernetComm(int portNumber)
         {
@@ -125,6 +134,7 @@ namespace TCPLibraryCommunication
         /// </summary>
         public int OpenPrinter(string hostName, bool overlapped)
         {
+            this.hostName = hostName;
             try
             {
                 client = new TcpClient();
@@ -138,6 +148,21 @@ namespace TCPLibraryCommunication
                 client.Close();
                 return OpenFailed;
             }
+        }
+
+        /// <summary>
+        /// A printer that closed the connection (switched off or restarted), or that could not be
+        /// reached last time, is connected to again, so that it is reached once it is back.
+        /// </summary>
+        protected override void Reconnect()
+        {
+            Socket socket = client.Client;
+            if (socket != null && !(socket.Poll(0, SelectMode.SelectRead) && socket.Available == 0))
+            {
+                return;
+            }
+            client.Close();
+            OpenPrinter(hostName, false);
         }
 
         public override void ClosePrinter()
@@ -290,7 +315,9 @@ namespace UsbPortCommunication
     {
         protected override Stream OpenStream(string fileName, bool overlapped)
         {
-            return new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, overlapped);
+            // Unbuffered (size 1): a buffered stream would write the status reply it read back
+            // to the printer ahead of the next data.
+            return new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1, overlapped);
         }
 
         /// <summary>

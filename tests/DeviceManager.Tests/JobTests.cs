@@ -130,7 +130,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J6_USBSearchListsTheConnectedPrinterAndAddsIt()
+        public void J6_USBSearchListsTheConnectedPrinterAndAddsAndUpdatesIt()
         {
             using (var usb = new UsbDevices())
             {
@@ -150,6 +150,21 @@ namespace DeviceManager.Tests
                     Assert.Equal("USB", Window.Device("USB1", out device)["PortType"]);
                     Assert.Equal("/dev/usb/lp0", device.GetAttribute("HardwarePath"));
                     Assert.Equal(@"USB\VID_F0F0&PID_0400", device.GetAttribute("HardwareId"));
+
+                    // An update keeps the stored printer, or takes the one searched for it.
+                    w.SelectNode("USB1");
+                    w.Type("txtLabelLength", "6");
+                    w.Reply("Yes");
+                    w.Click("btnApply");
+                    Assert.Equal("1200", Window.Device("USB1", out device)["labellength"]);
+                    Assert.Equal("/dev/usb/lp0", device.GetAttribute("HardwarePath"));
+                    usb.Connect("1-2", "f0f0", "0400", "lp1");
+                    w.Click("btnUSBSearch");
+                    w.Get<ListBox>("lstSelectedPrinter").SelectedIndex = 1;
+                    w.Reply("Yes");
+                    w.Click("btnApply");
+                    Window.Device("USB1", out device);
+                    Assert.Equal("/dev/usb/lp1", device.GetAttribute("HardwarePath"));
                 });
             }
         }

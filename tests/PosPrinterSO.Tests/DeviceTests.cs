@@ -142,6 +142,22 @@ namespace PosPrinterSO.Tests
         }
 
         [Fact]
+        public void UsbPrinterGetsOnlyTheStatusQueriesAndTheForms()
+        {
+            PosPrinter printer = printers.Enable("CPCLUsb");
+            try
+            {
+                string printed = printers.Usb.During(() => printer.PrintNormal(PrinterStation.Receipt, "Usb\n"));
+                Assert.StartsWith(LabelHeader, printed);
+                Assert.DoesNotContain("\0", printed);
+            }
+            finally
+            {
+                printer.Close();
+            }
+        }
+
+        [Fact]
         public void UnreachablePrinterCannotBeClaimed()
         {
             PosPrinter printer = printers.Create("CPCLGone");
@@ -174,30 +190,33 @@ namespace PosPrinterSO.Tests
         }
 
         [Fact]
-        public void PrinterThatStopsAnsweringGoesOffline()
+        public void PrinterThatStopsAnsweringGoesOfflineAndOnlineWhenItIsBack()
         {
             PosPrinter printer = printers.Enable("CPCLPoll");
             List<int> statuses = new List<int>();
-            ManualResetEvent offline = new ManualResetEvent(false);
+            AutoResetEvent changed = new AutoResetEvent(false);
             ((PosCommon)printer).StatusUpdateEvent += delegate(object sender, StatusUpdateEventArgs e)
             {
                 lock (statuses)
                 {
                     statuses.Add(e.Status);
                 }
-                if (e.Status == (int)PowerState.Offline)
-                {
-                    offline.Set();
-                }
+                changed.Set();
             };
             try
             {
                 printers.Poll.Process.Kill();
 
-                Assert.True(offline.WaitOne(10000));
+                Assert.True(changed.WaitOne(10000));
                 Assert.Equal(new[] { (int)PowerState.Offline }, statuses);
                 Assert.Equal(PowerState.Offline, printer.PowerState);
                 Assert.Equal(ErrorCode.Illegal, Assert.Throws<PosControlException>(() => printer.PrintNormal(PrinterStation.Receipt, "Lost\n")).ErrorCode);
+
+                PrinterOutput back = printers.StartPrinter("back", 0, printers.Poll.Port);
+                Assert.True(changed.WaitOne(10000));
+                Thread.Sleep(2500);
+                Assert.Equal(new[] { (int)PowerState.Offline, (int)PowerState.Online }, statuses);
+                Assert.Contains("Back", back.During(() => printer.PrintNormal(PrinterStation.Receipt, "Back\n")));
             }
             finally
             {

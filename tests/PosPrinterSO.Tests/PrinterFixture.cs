@@ -21,9 +21,10 @@ namespace PosPrinterSO.Tests
     /// <summary>
     /// Printer stand-ins on loopback and a device configuration like DeviceManager's for them:
     /// CPCLLabel (ETHERNET, labels, audit log on, cutter), CPCLFile (FILE, continuous, no cutter),
-    /// CPCLCover (a printer whose cover is open and paper out), CPCLPoll (polled every second) and
-    /// CPCLGone (nothing listens). The registry's Configuration and log Location values point at a
-    /// temporary folder while the tests run and are put back afterwards, as is bin/Font.xml.
+    /// CPCLCover (a printer whose cover is open and paper out), CPCLPoll (polled every second),
+    /// CPCLGone (nothing listens) and CPCLUsb (a USB printer). The registry's Configuration and log
+    /// Location values point at a temporary folder while the tests run and are put back afterwards,
+    /// as is bin/Font.xml.
     /// </summary>
     public sealed class PrinterFixture : IDisposable
     {
@@ -46,6 +47,7 @@ namespace PosPrinterSO.Tests
             Label = StartPrinter("label", 0);
             Cover = StartPrinter("cover", 6);
             Poll = StartPrinter("poll", 0);
+            Usb = StartUsbPrinter("usb");
             FileOutput = new PrinterOutput(Path.Combine(Folder, "file.prn"), null);
 
             string configuration = Path.Combine(Folder, "Configuration.xml");
@@ -62,6 +64,8 @@ namespace PosPrinterSO.Tests
         public PrinterOutput Label { get; private set; }
         public PrinterOutput Cover { get; private set; }
         public PrinterOutput Poll { get; private set; }
+        /// <summary>A USB printer: a raw pseudo-terminal whose path is the HardwarePath.</summary>
+        public PrinterOutput Usb { get; private set; }
         public PrinterOutput FileOutput { get; private set; }
         public string AuditLog { get { return Path.Combine(Folder, "CPCLSO_Audit.log"); } }
 
@@ -130,20 +134,40 @@ namespace PosPrinterSO.Tests
         }
 
         /// <summary>
-        /// Starts the printer stand-in on a free port with the given status byte.
+        /// Starts the printer stand-in with the given status byte on the port, or on a free one.
         /// </summary>
-        private PrinterOutput StartPrinter(string name, int status)
+        public PrinterOutput StartPrinter(string name, int status, int port = 0)
         {
             string file = Path.Combine(Folder, name + ".prn");
             ProcessStartInfo start = new ProcessStartInfo("mono",
-                "\"" + Path.Combine(Bin, "PrinterStandIn.exe") + "\" --port 0 --discovery-port 0 --status " + status + " --file \"" + file + "\"");
+                "\"" + Path.Combine(Bin, "PrinterStandIn.exe") + "\" --port " + port + " --discovery-port 0 --status " + status + " --file \"" + file + "\"");
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             Process printer = Process.Start(start);
             printers.Add(printer);
             string line = printer.StandardOutput.ReadLine();
-            int port = int.Parse(line.Split(' ')[2].Substring("port=".Length));
+            port = int.Parse(line.Split(' ')[2].Substring("port=".Length));
             return new PrinterOutput(file, printer) { Port = port };
+        }
+
+        /// <summary>
+        /// Opens a raw pseudo-terminal that plays a USB printer: it appends what it receives to the
+        /// file and answers each status query ESC 'h' with the status byte 0.
+        /// </summary>
+        private PrinterOutput StartUsbPrinter(string name)
+        {
+            string file = Path.Combine(Folder, name + ".prn");
+            ProcessStartInfo start = new ProcessStartInfo("python3", "-c \"" +
+                "import os, pty, sys, tty\n" +
+                "master, slave = pty.openpty()\ntty.setraw(slave)\nprint(os.ttyname(slave), flush=True)\n" +
+                "out = open(sys.argv[1], 'ab', 0)\n" +
+                "while True:\n  data = os.read(master, 4096)\n  out.write(data)\n" +
+                "  if b'\\x1bh' in data: os.write(master, b'\\x00')\n\" \"" + file + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            Process printer = Process.Start(start);
+            printers.Add(printer);
+            return new PrinterOutput(file, printer) { Device = printer.StandardOutput.ReadLine() };
         }
 
         private void WriteConfiguration(string path)
@@ -162,6 +186,11 @@ namespace PosPrinterSO.Tests
                 { "PortName", FileOutput.File }, { "PortType", "File" }, { "ModelName", "RW 420" }, { "interface", "FILE" }
             });
             AddSettings(file, "Continuous", "Off", "60", "No", "0");
+            XmlElement usb = AddDevice(serviceObject, "CPCLUsb", Usb.Device, new Dictionary<string, string>
+            {
+                { "PortType", "USB" }, { "ModelName", "MX 400" }, { "interface", "USB" }
+            });
+            AddSettings(usb, "Non Continuous", "Off", "60", "Yes", "30");
             xml.Save(path);
         }
 
@@ -237,6 +266,7 @@ namespace PosPrinterSO.Tests
         public string File { get; private set; }
         public Process Process { get; private set; }
         public int Port { get; set; }
+        public string Device { get; set; }
 
         /// <summary>
         /// Runs the action and returns what was printed meanwhile, the status queries left out,

@@ -462,10 +462,8 @@ namespace RALREVEX.Tests
                 string printed = PrintedBy(() => w.Click("btnNotSupported"));
 
                 Assert.Equal("RALREVEXNonSupportMethods", dialog);
-                // The receipt and journal of this printer print on one paper, so PrintTwoNormal prints.
-                Assert.Contains("Test1", printed);
-                Assert.Contains("Test2", printed);
-                Assert.Equal(buttons.Length - 1, w.Messages.Count);
+                Assert.DoesNotContain("Test1", printed);
+                Assert.Equal(buttons.Length, w.Messages.Count);
                 Assert.All(w.Messages, message => Assert.Contains("does not", message));
             });
         }

@@ -78,6 +78,8 @@ namespace DeviceManager
             {
                 tabctrlMain.SelectedIndex = 0;
                 flagPressed = false;
+                // usbFlag tells of a USB search made for the device now selected.
+                usbFlag = false;
                 LoadXMLConfigurationValues();
                 // prevNode must be captured after loading, because it takes the logical name that
                 // loading sets. SetSOName and UpdateValues later use it as the old name.

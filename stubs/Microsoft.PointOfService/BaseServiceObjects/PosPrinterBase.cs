@@ -300,6 +300,10 @@ namespace Microsoft.PointOfService.BaseServiceObjects
         public override void PrintTwoNormal(PrinterStation stations, string data1, string data2)
         {
             VerifyStation(stations);
+            // Two stations print together only where the device says it can.
+            Require(stations == PrinterStation.TwoReceiptJournal ? CapConcurrentJrnRec
+                : stations == PrinterStation.TwoSlipJournal ? CapConcurrentJrnSlp
+                : stations != PrinterStation.TwoSlipReceipt || CapConcurrentRecSlp, "printing on " + stations + " together");
             if (transaction != null || rotation != null || pageMode != null)
             {
                 throw new PosControlException("PrintTwoNormal is not available in this print mode", ErrorCode.Illegal);

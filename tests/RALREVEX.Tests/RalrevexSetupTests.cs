@@ -83,36 +83,39 @@ namespace RALREVEX.Tests
         }
 
         [Fact]
-        public void StatusBoxShowsThePrinterGoingOffline()
+        public void StatusBoxShowsThePrinterGoingOfflineAndBackOnline()
         {
             string received = Path.GetTempFileName();
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrinterStandIn.exe") +
                 "\" --port 0 --discovery-port 0 --file \"" + received + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process printer = Process.Start(start))
+            Process printer = Process.Start(start);
+            try
             {
-                try
+                string port = printer.StandardOutput.ReadLine().Split(' ').First(field => field.StartsWith("port=")).Substring(5);
+                install.Write("OFF", int.Parse(port));
+                Window.Run(w =>
                 {
-                    string port = printer.StandardOutput.ReadLine().Split(' ').First(field => field.StartsWith("port=")).Substring(5);
-                    install.Write("OFF", int.Parse(port));
-                    Window.Run(w =>
-                    {
-                        w.OpenClaimEnable();
-                        printer.Kill();
-                        printer.WaitForExit();
+                    w.OpenClaimEnable();
+                    printer.Kill();
+                    printer.WaitForExit();
 
-                        var status = w.Get<TextBox>("PrinterStatus");
-                        Window.Until(() => status.Text == "Printer offline");
-                        Assert.Equal("Printer offline", status.Text);
-                        Assert.Empty(w.Messages);
-                    });
-                }
-                finally
-                {
-                    if (!printer.HasExited)
-                        printer.Kill();
-                    install.Write("OFF");
-                    File.Delete(received);
-                }
+                    var status = w.Get<TextBox>("PrinterStatus");
+                    Window.Until(() => status.Text == "Printer offline");
+                    Assert.Equal("Printer offline", status.Text);
+
+                    start.Arguments = start.Arguments.Replace("--port 0", "--port " + port);
+                    printer = Process.Start(start);
+                    Window.Until(() => status.Text == "Printer online");
+                    Assert.Equal("Printer online", status.Text);
+                    Assert.Empty(w.Messages);
+                });
+            }
+            finally
+            {
+                if (!printer.HasExited)
+                    printer.Kill();
+                install.Write("OFF");
+                File.Delete(received);
             }
         }
     }

@@ -5,6 +5,8 @@ cd "$(dirname "$0")/.."
 dotnet build PosPrinterSuite.slnx
 stubs/install.sh "${BuildRoot:-.}/bin"
 export MONO_IOMAP=all
+# Mono's file dialog hangs when the folder it remembers in this file no longer exists.
+rm -f "$HOME/.mono/mwf_config"
 # One runner process per test assembly: Mono aborts when several run in one process.
 status=0
 for tests in "${BuildRoot:-.}"/bin/*.Tests.dll; do

@@ -139,13 +139,9 @@ namespace PosPrinterSO.Tests
         public PrinterOutput StartPrinter(string name, int status, int port = 0)
         {
             string file = Path.Combine(Folder, name + ".prn");
-            ProcessStartInfo start = new ProcessStartInfo("mono",
-                "\"" + Path.Combine(Bin, "PrinterStandIn.exe") + "\" --port " + port + " --discovery-port 0 --status " + status + " --file \"" + file + "\"");
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            Process printer = Process.Start(start);
-            printers.Add(printer);
-            string line = printer.StandardOutput.ReadLine();
+            string line;
+            Process printer = StartProcess("mono",
+                "\"" + Path.Combine(Bin, "PrinterStandIn.exe") + "\" --port " + port + " --discovery-port 0 --status " + status + " --file \"" + file + "\"", out line);
             port = int.Parse(line.Split(' ')[2].Substring("port=".Length));
             return new PrinterOutput(file, printer) { Port = port };
         }
@@ -157,17 +153,28 @@ namespace PosPrinterSO.Tests
         private PrinterOutput StartUsbPrinter(string name)
         {
             string file = Path.Combine(Folder, name + ".prn");
-            ProcessStartInfo start = new ProcessStartInfo("python3", "-c \"" +
+            string device;
+            Process printer = StartProcess("python3", "-c \"" +
                 "import os, pty, sys, tty\n" +
                 "master, slave = pty.openpty()\ntty.setraw(slave)\nprint(os.ttyname(slave), flush=True)\n" +
                 "out = open(sys.argv[1], 'ab', 0)\n" +
                 "while True:\n  data = os.read(master, 4096)\n  out.write(data)\n" +
-                "  if b'\\x1bh' in data: os.write(master, b'\\x00')\n\" \"" + file + "\"");
+                "  if b'\\x1bh' in data: os.write(master, b'\\x00')\n\" \"" + file + "\"", out device);
+            return new PrinterOutput(file, printer) { Device = device };
+        }
+
+        /// <summary>
+        /// Starts a printer process, killed on Dispose, and reads the first line it writes.
+        /// </summary>
+        private Process StartProcess(string program, string arguments, out string firstLine)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments);
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             Process printer = Process.Start(start);
             printers.Add(printer);
-            return new PrinterOutput(file, printer) { Device = printer.StandardOutput.ReadLine() };
+            firstLine = printer.StandardOutput.ReadLine();
+            return printer;
         }
 
         private void WriteConfiguration(string path)

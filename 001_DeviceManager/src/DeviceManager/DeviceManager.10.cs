@@ -537,9 +537,10 @@ namespace DeviceManager
 						}
 					}
 
-					// This runs even when the block above was skipped, so it then converts
-					// whatever the text boxes already hold. Text that is not numeric throws here
+					// This runs only when the block above ran, and converts what the text boxes
+					// then hold. Text that is not numeric throws here
 					// and is reported through the catch.
+					if ((this.labelLength != string.Empty) || (this.lHomeTop != string.Empty))
 					switch (this.cmbUnits.SelectedIndex)
 					{
 						case 0:

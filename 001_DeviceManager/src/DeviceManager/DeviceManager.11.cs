@@ -426,9 +426,9 @@ namespace DeviceManager
 					StringBuilder sb = new StringBuilder();
 					int tmpVal = 0;
 
-					// The new index comes from the selected tree node: cpclFontCount when that
-					// node is the CPCL printer node, zplFontCount otherwise.
-					if(fontName.ToString().ToUpper()==constCPCLPrinter)
+					// The new index comes from the chosen printer model: cpclFontCount when the
+					// model is CPCL, zplFontCount otherwise.
+					if(cmbPrinterModel.Text.Trim().ToUpper()==constCPCLPrinter)
 						tmpVal = cpclFontCount;
 					else
 						tmpVal = zplFontCount;
@@ -930,6 +930,7 @@ namespace DeviceManager
 					XmlElement root = this.xmlFontDoc.DocumentElement;
 					bool indexFlag = false;
 					int xmlTmpIndex = 0;
+					string xmlTmpModel = string.Empty;
 
 					// Walks the printer nodes in document order. Each node's key is built like a
 					// tree label (upper-case "FACE,SIZE", or just "FACE" for ZPL) and compared
@@ -963,10 +964,11 @@ namespace DeviceManager
 							root.RemoveChild(tmpNode);
 							indexFlag = true;
 							xmlTmpIndex = tmpIndex;
+							xmlTmpModel = tmpNode.LocalName;
 							i--;
 							nodeCount--;
 							}
-						else if(indexFlag == true)
+						else if(indexFlag == true && tmpNode.LocalName == xmlTmpModel)
 							{
 							if (tmpIndex > xmlTmpIndex)
 							{

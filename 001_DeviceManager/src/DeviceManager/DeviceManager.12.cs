@@ -349,10 +349,10 @@ namespace DeviceManager {
         }
 
         /// <summary>
-        /// Returns true only while the button reads Update. The row must also use the given
-        /// character set number and must not be the row being edited, which is matched through
+        /// Returns true when a row uses the given character set number. While the button reads
+        /// Update, the row must also not be the row being edited, which is matched through
         /// txtFontIndex. Faces D, A and F are skipped, so they may share a number. While the button
-        /// reads Save, this always returns false.
+        /// reads Save, any such row counts.
         /// </summary>
         private bool IsAlreadyExistsCharacterSetNumberInZPL(string characterSetNumber) {
             bool retVal = false;
@@ -377,8 +377,9 @@ namespace DeviceManager {
                     // and the font index are compared exactly.
                     if (zplFontFace.ToUpper() != "D" && zplFontFace.ToUpper() != "A" && zplFontFace.ToUpper() != "F"
                        && zplCharacterSetNumber == characterSetNumber
-                       && btnSave.Text.ToUpper().Trim() == "Update".ToUpper().Trim()
-                       && this.txtFontIndex.Text != zplFontIndex) {
+                       && (btnSave.Text.ToUpper().Trim() == "Save".ToUpper().Trim()
+                           || (btnSave.Text.ToUpper().Trim() == "Update".ToUpper().Trim()
+                               && this.txtFontIndex.Text != zplFontIndex))) {
                         retVal = true;
                         return retVal;
                     }

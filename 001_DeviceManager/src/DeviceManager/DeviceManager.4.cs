@@ -476,7 +476,7 @@ namespace DeviceManager
 
                 // Convert.ToDecimal parses with the current culture and throws on text that is not
                 // a number. The same holds for every later decimal parse in this method.
-                if (Convert.ToDecimal(txtPageWidth.Text) <= 0)
+                if (txtPageWidth.Text == "." || Convert.ToDecimal(txtPageWidth.Text) <= 0)
                 {
                     this.tabctrlMain.SelectedIndex = 2;
                     dmErrorProvider.SetError(txtPageWidth, "Invalid Label Width");
@@ -569,7 +569,7 @@ namespace DeviceManager
                         txtLabelLength.Focus();
                         return false;
                     }
-                    if (Convert.ToDecimal(txtLabelLength.Text) <= 0)
+                    if (txtLabelLength.Text == "." || Convert.ToDecimal(txtLabelLength.Text) <= 0)
                     {
                         this.tabctrlMain.SelectedIndex = 2;
                         dmErrorProvider.SetError(txtLabelLength, "Invalid " + lblLength.Text);
@@ -580,7 +580,10 @@ namespace DeviceManager
 
                 }
                 // The per-unit length limits use the same table as the width limits above.
-                if (this.cmbUnits.SelectedIndex == 0)
+                if (txtLabelLength.Text.Trim().Length == 0)
+                {
+                }
+                else if (this.cmbUnits.SelectedIndex == 0)
                 { /// Centimeter
                     if (txtLabelLength.Text == ".")
                     {
@@ -890,7 +893,10 @@ namespace DeviceManager
                 }
 
                 // Label home (top) uses the same per-unit limits as width.
-                if (this.cmbUnits.SelectedIndex == 0)
+                if (txtLabelHomeTop.Text.Trim().Length == 0)
+                {
+                }
+                else if (this.cmbUnits.SelectedIndex == 0)
                 { /// Centimeter
                     if (txtLabelHomeTop.Text == ".")
                     {

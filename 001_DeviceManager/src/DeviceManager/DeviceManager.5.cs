@@ -53,11 +53,10 @@ namespace DeviceManager
                 }
                 else
                 {
-                    // Uses an integer conversion, so "12.5" or any non-numeric text throws a
-                    // FormatException instead of producing a range message. The exception
-                    // propagates to the caller.
-                    int nRetractTimout = Convert.ToInt32(txtRetractTimeout.Text);
-                    if (nRetractTimout < 0 || nRetractTimout > 300)
+                    // Uses an integer conversion, so "12.5" or any non-numeric text produces the
+                    // same message as an out-of-range value.
+                    int nRetractTimout;
+                    if (!int.TryParse(txtRetractTimeout.Text, out nRetractTimout) || nRetractTimout < 0 || nRetractTimout > 300)
                     {
                         tabctrlMain.SelectedIndex = 3;
                         dmErrorProvider.SetError(txtRetractTimeout, "Enter Valid Retract Timeout[0-300]");
@@ -314,7 +313,7 @@ namespace DeviceManager
                 // With several search results the selected item is stored. Otherwise the list text
                 // is stored, which can be empty when nothing was found.
                 if (lstSelectedPrinter.Items.Count > 1)
-                    objRALREVEXConfig.WriteProperty(deviceName, constUSBListBox, lstSelectedPrinter.SelectedItem.ToString());
+                    objRALREVEXConfig.WriteProperty(deviceName, constUSBListBox, Convert.ToString(lstSelectedPrinter.SelectedItem));
                 else
                     objRALREVEXConfig.WriteProperty(deviceName, constUSBListBox, lstSelectedPrinter.Text.ToString());
 
@@ -429,8 +428,7 @@ namespace DeviceManager
                 objRALREVEXConfig.WriteProperty(deviceName, constDefaulFontSize, defaultFontSizeValue);
                 objRALREVEXConfig.WriteProperty(deviceName, constDefaulFont, defaultFontValue);
 
-                // The XML is saved at this point. Properties written after this call are held in
-                // the configuration object, not in this saved file.
+                // The XML is saved at this point. Each WriteProperty call below saves it again.
                 objRALREVEXConfig.SaveXml(objRALREVEXConfig.xmlFileName);
                 // A non-empty previous name means an existing device is being renamed or updated.
                 // Its old registry subtree is deleted before the new key's default value is

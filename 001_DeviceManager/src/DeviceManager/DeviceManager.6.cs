@@ -161,7 +161,8 @@ namespace DeviceManager
                         this.cmbUnits.Text = units;
                     this.chkMirrorImage.Checked = false;
                     this.chkIsCutterEquipped.Enabled = true;
-                
+                    this.chkIsCutterEquipped.Checked = isCutterEquipped.ToUpper().Trim() == "Yes".ToUpper().Trim();
+                    this.cmbOperationMode.Text = OperationMode;
 
                     // Enable the Notify option for a cutter equipped printer in tear off mode
                     if (this.chkIsCutterEquipped.Checked == true && printerLanguage.ToUpper().Trim() == constCPCLPrinter.ToUpper().Trim() && this.cmbOperationMode.Text.ToUpper().Trim() == "Tear Off".ToUpper().Trim() && this.cmbMode.Text.ToUpper().Trim() != "Continuous".ToUpper().Trim())
@@ -798,7 +799,6 @@ namespace DeviceManager
                     this.cmbPortType.Text = portType;
                     this.cmbIPAddress.Text = portName;
                     this.mkdIPAddress.Text = MakeIPAddress(portName);
-                    this.mkdIPAddress.Text = portName;
                     this.txtPortNumber.Text = portNumber;
                     this.cmbDeviceName.Text = modelName;
                 }

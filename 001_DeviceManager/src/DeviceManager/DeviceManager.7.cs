@@ -331,9 +331,9 @@ namespace DeviceManager
                         break;
                 }
 
-                // Needs cmbUnits to have a selected item by this point. ClearFields sets the index
-                // to -1 for category nodes, but that path returns before reaching here.
-                string lengthUnits = cmbUnits.SelectedItem.ToString().Trim();
+                // cmbUnits has no selected item when ClearFields set the index to -1 for a
+                // category node and the stored units matched no item; this is then empty.
+                string lengthUnits = Convert.ToString(cmbUnits.SelectedItem).Trim();
 
                 // This switches on the combo index, not on the units text, so the combo items must
                 // stay in the order Cm, Dots, Inches, Mm to match the factors below.

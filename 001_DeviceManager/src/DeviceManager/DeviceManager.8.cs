@@ -1097,10 +1097,9 @@ namespace DeviceManager {
             {
                 System.Collections.Generic.Dictionary<string, string> first = printer.DiscoveryDataMap;
                 string address = printer.Address;
-                // A printer matches when its address appears anywhere inside the given text. A
-                // partial address therefore also matches, and the last printer that matches sets
-                // the fields.
-                if (ipAddress.Contains(address))
+                // A printer matches when its address equals the given text, ignoring surrounding
+                // spaces. The last printer that matches sets the fields.
+                if (ipAddress.Trim() == address)
                 {
                     // Looking up a discovery key that is missing throws KeyNotFoundException.
                     txtPortNumber.Text = first["PORT_NUMBER"].ToString();

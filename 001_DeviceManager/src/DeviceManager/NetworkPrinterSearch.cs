@@ -88,8 +88,11 @@ namespace DeviceManager
                 for (int i = 0; i < count; i++)
                 {
                     IPAddress localIP = IPAddress.Parse(Dns.GetHostEntry(HostName).AddressList[i].ToString());
+                    if (localIP.AddressFamily != AddressFamily.InterNetwork)
+                        continue;
                     IPEndPoint endPoint = new IPEndPoint(localIP, 0);
-                    mcastSocket.Bind(endPoint);
+                    if (!mcastSocket.IsBound)
+                        mcastSocket.Bind(endPoint);
                     MulticastOption mcastOption = new MulticastOption(mcastAddress, localIP);
                     mcastSocket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, mcastOption);
                 }

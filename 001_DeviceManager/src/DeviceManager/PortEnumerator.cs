@@ -85,9 +85,9 @@ namespace DeviceManager
 					for (int i = 0; i < cbReturned; ++i)
 					{
                         PortInfo[i] = (PORT_INFO_2)Marshal.PtrToStructure(pTemp, typeof(PORT_INFO_2));
-                        // Steps to the next entry. This casts the pointer to int, so addresses
-                        // must fit in 32 bits.
-                        pTemp = (IntPtr)((int)pTemp + Marshal.SizeOf(typeof(PORT_INFO_2)));
+                        // Steps to the next entry. The pointer is widened to 64 bits, so any
+                        // address fits.
+                        pTemp = (IntPtr)(pTemp.ToInt64() + Marshal.SizeOf(typeof(PORT_INFO_2)));
 					}
                     pTemp = IntPtr.Zero;
 
@@ -149,7 +149,7 @@ namespace DeviceManager
 					for (int i = 0; i < cbReturned; ++i)
 					{
                         PortInfo[i] = (PORT_INFO_2)Marshal.PtrToStructure(pTemp, typeof(PORT_INFO_2));
-                        pTemp = (IntPtr)((int)pTemp + Marshal.SizeOf(typeof(PORT_INFO_2)));
+                        pTemp = (IntPtr)(pTemp.ToInt64() + Marshal.SizeOf(typeof(PORT_INFO_2)));
 					}
                     pTemp = IntPtr.Zero;
 
@@ -179,8 +179,8 @@ namespace DeviceManager
         public int[] parallelPortArray;
         /// <summary>
         /// Fills parallelPortArray with LPT numbers and serialPortArray with COM numbers that
-        /// exist. It returns 0 on completion and -1 on any exception. ppCount and spCount are not
-        /// reset, so a second call appends after the first.
+        /// exist. It returns 0 on completion and -1 on any exception. ppCount and spCount are
+        /// reset whenever the arrays are refilled.
         /// </summary>
         public int GetAvailablePorts(string servername)
         {
@@ -208,11 +208,13 @@ namespace DeviceManager
                     for (int i = 0; i < cbReturned; ++i)
                     {
                             PortInfo[i] = (PORT_INFO_2)Marshal.PtrToStructure(pTemp, typeof(PORT_INFO_2));
-                        pTemp = (IntPtr)((int)pTemp + Marshal.SizeOf(typeof(PORT_INFO_2)));
+                        pTemp = (IntPtr)(pTemp.ToInt64() + Marshal.SizeOf(typeof(PORT_INFO_2)));
                     }
                     pTemp = IntPtr.Zero;
                     serialPortArray = new int[256];
                     parallelPortArray = new int[256];
+                    spCount = 0;
+                    ppCount = 0;
 
 
                     //// How many parallel ports are available? 

@@ -85,7 +85,7 @@ namespace DeviceManager
                         // inside quotes in the XPath, so a name containing an apostrophe breaks
                         // the query.
                         XmlNode node1 = peno.SelectSingleNode("Property[@Name='" + property + "']");
-                        if (node1.Attributes["Name"].Value.ToString() == propertyName)
+                        if (node1 != null && node1.Attributes["Name"].Value.ToString() == propertyName)
                         {
                             str = node1.Attributes["Value"].Value.ToString();
                             return str;

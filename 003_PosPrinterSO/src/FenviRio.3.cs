@@ -446,7 +446,7 @@ namespace PosPrinterSO
                                     wordWrap = buffer.Substring(0, buffer.LastIndexOf(" "));
                                     retArray[lineNumber] = retArray[lineNumber]?.ToString() + wordWrap + escData + ctrlCharRowSeparator;
 
-                                    buffer = buffer.Substring(buffer.LastIndexOf(" ")) + buffer;
+                                    buffer = buffer.Substring(buffer.LastIndexOf(" "));
                                     maxWidth = maxWidth - printPosX - (wordWrap.Length * charWidth * charHeight);
                                     remainedWidth = (maxWidth - printPosX) / (charWidth * charHeight);
                                     isFirstColumnWrap = true;

@@ -705,10 +705,9 @@ namespace PosPrinterSO
 
                             if (formedLine != formedLineCount)
                             {
-                                // This step uses curVertScale rather than curHeightRatio. A bitmap
-                                // line therefore advances by its height × the current vertical
-                                // scale.
-                                yPos = yPos + (curLineHeight * curVertScale);
+                                // A bitmap line advances by its height × the height ratio in use
+                                // for this line.
+                                yPos = yPos + (curLineHeight * curHeightRatio);
                                 yPOSIncreased = true;
                                 curLineHeight = lineHeight;
                                 curHeightRatio = curVertScale;
@@ -1142,6 +1141,10 @@ namespace PosPrinterSO
                                             if (yPos > endOfLabel)
                                             {
                                                 yPos = adjustRotateMode;
+                                            }
+                                            if (rotationMode != "Left90")
+                                            {
+                                                yPos = rightXPosStart;
                                             }
                                             break;
                                     }

@@ -717,7 +717,14 @@ namespace PosPrinterSO
                             {
                                 // The advance here uses the default vertical scale, not
                                 // curHeightRatio.
-                                yPos += (curLineHeight * curVertScale);
+                                if (rotationMode == "Rotate180")
+                                {
+                                    yPos -= (curLineHeight * curVertScale);
+                                }
+                                else
+                                {
+                                    yPos += (curLineHeight * curVertScale);
+                                }
                                 yPOSIncreased = true;
                                 curLineHeight = lineHeight;
                                 curHeightRatio = curVertScale;
@@ -947,7 +954,6 @@ namespace PosPrinterSO
                                 if (curDatas.Length > 0 && curKeywordCharacter == "h")
                                 {
                                     barcodeInfo.width = curDatas.ToString();
-                                    barcodeInfo.width = "2";
                                     curKeywordCharacter = "w";
                                 }
                                 else

@@ -1093,10 +1093,11 @@ namespace PosPrinterSO
             }
 
             // The writer is opened in append mode, so entries build up across sessions.
-            StreamWriter FileWriter = new StreamWriter(logFile, true);
+            StreamWriter FileWriter = null;
 
             try
             {
+                FileWriter = new StreamWriter(logFile, true);
                 string logStr = string.Empty;
 
                 DateTime now = DateTime.Now;

@@ -411,7 +411,7 @@ namespace PosPrinterSO
                         int hb, lb;
                         if (invertBitmap)
                         {
-                            Byte val = (Byte)~scanLine[columnCount];
+                            Byte val = scanLine[columnCount];
                             hb = (val) >> 4;
                             lb = (val) & 0x0F;
                         }
@@ -429,7 +429,7 @@ namespace PosPrinterSO
                         int hb, lb;
                         if (invertBitmap)
                         {
-                            Byte val = (Byte)~scanLine[columnCount];
+                            Byte val = scanLine[columnCount];
                             hb = ((val) >> 4) | trimBinary[bitsInLastByte];
                             lb = ((val) & 0x0F) | trimHex[bitsInLastByte];
                         }

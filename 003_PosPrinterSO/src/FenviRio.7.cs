@@ -652,7 +652,7 @@ namespace PosPrinterSO
 
         /// <summary>
         /// Turns the receipt line metrics, which SetReceiptLineProperties sets in dots, into the
-        /// units of MapMode, with the factors of SetRecLineCharsList.
+        /// units of MapMode.
         /// </summary>
         private void UnitConversion()
         {

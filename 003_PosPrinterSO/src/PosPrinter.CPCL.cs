@@ -383,22 +383,20 @@ namespace PosPrinterSO
                             index = (int)(hsFont.Count - 1);
                         }
 
-                        // The count is scaled by the MapMode factor; for example, 24 chars in
-                        // Metric becomes 300. Convert.ToInt32 rounds, so 7 × 7.2 = 50.4 becomes
-                        // 50.
+                        // The count is in characters, so it is the same in every MapMode.
                         switch (MapMode)
                         {
                             case MapMode.Dots:
                                 arrLineChars[index] = Convert.ToInt32(LineChars * 1);
                                 break;
                             case MapMode.English:
-                                arrLineChars[index] = Convert.ToInt32(LineChars * 5);
+                                arrLineChars[index] = LineChars;
                                 break;
                             case MapMode.Metric:
-                                arrLineChars[index] = Convert.ToInt32(LineChars * 12.5);
+                                arrLineChars[index] = LineChars;
                                 break;
                             case MapMode.Twips:
-                                arrLineChars[index] = Convert.ToInt32(LineChars * 7.2);
+                                arrLineChars[index] = LineChars;
                                 break;
                             default:
                                 arrLineChars[index] = LineChars;

@@ -125,7 +125,7 @@ namespace FendaVel
 			// 
 			// btnUpdatefirmware
 			// 
-			this.btnUpdatefirmware.Location = new System.Drawing.Point(307, 102);
+			this.btnUpdatefirmware.Location = new System.Drawing.Point(307, 65);
 			this.btnUpdatefirmware.Name = "btnUpdatefirmware";
 			this.btnUpdatefirmware.Size = new System.Drawing.Size(135, 26);
 			this.btnUpdatefirmware.TabIndex = 26;
@@ -279,7 +279,7 @@ namespace FendaVel
 					MessageBox.Show("Specified value already exists","Fabrikam OPOS",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					break;
 				case "FAILURE":
-					MessageBox.Show("Specified value already exists","Fabrikam OPOS",MessageBoxButtons.OK,MessageBoxIcon.Error);
+					MessageBox.Show("Printer can't perform requested operation","Fabrikam OPOS",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					break;
 				case "NOEXIST":
 					MessageBox.Show("Specified value/file doesn't exist","Fabrikam OPOS",MessageBoxButtons.OK,MessageBoxIcon.Error);

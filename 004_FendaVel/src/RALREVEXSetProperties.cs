@@ -1306,33 +1306,44 @@ namespace FendaVel
 				// disabled. If these writes move after DeviceEnabled = true, the service object
 				// throws, and the catch below reports the error through RaiseException.
 				objPOSPrinter.DeviceEnabled = false;
-				if (chkPowerNotify.Checked == true)
+				try
 				{
-                    objPOSPrinter.PowerNotify = PowerNotification.Enabled;
-				}
-				else
-				{
-					objPOSPrinter.PowerNotify = PowerNotification.Disabled;
-				}
+					if (chkPowerNotify.Checked == true)
+					{
+						objPOSPrinter.PowerNotify = PowerNotification.Enabled;
+					}
+					else
+					{
+						objPOSPrinter.PowerNotify = PowerNotification.Disabled;
+					}
 
-				if (chkCartridgeNotify.Checked == true)
-				{
-					objPOSPrinter.CartridgeNotify = PrinterCartridgeNotify.Enabled;
+					if (chkCartridgeNotify.Checked == true)
+					{
+						objPOSPrinter.CartridgeNotify = PrinterCartridgeNotify.Enabled;
+					}
+					else
+					{
+						objPOSPrinter.CartridgeNotify = PrinterCartridgeNotify.Disabled;
+					}
 				}
-				else
+				finally
 				{
-					objPOSPrinter.CartridgeNotify = PrinterCartridgeNotify.Disabled;
+					objPOSPrinter.DeviceEnabled = true;
 				}
 
 				// Every write below runs with the device enabled again. Nothing is rolled back. If
 				// one of these writes throws, the writes above stay applied, the device stays
 				// enabled, and the Update button stays on for another try.
-				objPOSPrinter.DeviceEnabled = true;
 				objPOSPrinter.MapMode = currentMapMode;
 				objPOSPrinter.PageModeStation = currentPageModeStation;
 				objPOSPrinter.RecCurrentCartridge = currentRecPrnColor;
 				objPOSPrinter.RotateSpecial = currentRotation;
 				objPOSPrinter.RecLetterQuality = chkRecLetterQuality.Checked;
+				if (objPOSPrinter.CapJrnPresent)
+				{
+					objPOSPrinter.JrnCurrentCartridge = currentJrnPrnColor;
+					objPOSPrinter.JrnLetterQuality = chkJrnLetterQuality.Checked;
+				}
 
 				objPOSPrinter.PageModeHorizontalPosition = Convert.ToInt32(txtHoriPos.Text.Trim());
 				objPOSPrinter.PageModeVerticalPosition = Convert.ToInt32(txtVerticalPos.Text.Trim());
@@ -1484,6 +1495,12 @@ namespace FendaVel
 				case "CUSTOM5":
 					currentRecPrnColor = PrinterColors.Custom5;
 					break;
+				case "CUSTOM6":
+					currentRecPrnColor = PrinterColors.Custom6;
+					break;
+				case "MAGENTA":
+					currentRecPrnColor = PrinterColors.Magenta;
+					break;
 				case "CYAN":				
                     currentRecPrnColor = PrinterColors.Cyan;
 					break;
@@ -1527,6 +1544,12 @@ namespace FendaVel
 					break;
 				case "CUSTOM5":
 					currentJrnPrnColor = PrinterColors.Custom5;
+					break;
+				case "CUSTOM6":
+					currentJrnPrnColor = PrinterColors.Custom6;
+					break;
+				case "MAGENTA":
+					currentJrnPrnColor = PrinterColors.Magenta;
 					break;
 				case "CYAN":
 					currentJrnPrnColor = PrinterColors.Cyan;
@@ -1644,10 +1667,24 @@ namespace FendaVel
 		/// </summary>
 		private void btnReset_Click(object sender, System.EventArgs e)
 		{
-			SetProperties();
-			// This has the same reason as on load: refilling the controls fires their change
-			// handlers, which enable the button.
-			btnModify.Enabled = false;
+			try
+			{
+				SetProperties();
+				// This has the same reason as on load: refilling the controls fires their change
+				// handlers, which enable the button.
+				btnModify.Enabled = false;
+			}
+			catch (Exception e1)
+			{
+				if (e1 is Microsoft.PointOfService.PosControlException)
+				{
+					RaiseException((Microsoft.PointOfService.PosControlException)e1);
+				}
+				else
+				{
+					MessageBox.Show(e1.Message.ToString(), "Sample OPOS", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				}
+			}
 		}
 
 		/// <summary>
@@ -1693,7 +1730,7 @@ namespace FendaVel
 					 MessageBox.Show("Specified value already exists","Sample OPOS", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					break;
 				case "FAILURE":
-					MessageBox.Show("Specified value already exists","Sample OPOS", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					MessageBox.Show("Printer can't perform requested operation","Sample OPOS", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					break;
 				case "NOEXIST":        
 					MessageBox.Show("Specified value/file doesn't exist","Sample OPOS", MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -706,9 +706,15 @@ namespace FendaVel
 			catch(Exception ex)
 			{
 				// Cancel throws away the partly built page so the next job does not start inside
-				// it. If objPOSPrinter itself is null this call throws again out of the catch
-				// block, and no message is shown.
-				objPOSPrinter.PageModePrint(PageModePrintControl.Cancel);
+				// it. If this call fails too, that failure is ignored so the original error is
+				// still shown.
+				try
+				{
+					objPOSPrinter.PageModePrint(PageModePrintControl.Cancel);
+				}
+				catch(Exception)
+				{
+				}
 				if( ex is PosControlException )
 					RaiseException(((PosControlException)ex));
 				else

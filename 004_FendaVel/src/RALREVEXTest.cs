@@ -208,9 +208,9 @@ namespace FendaVel
                 // On a 64-bit OS the POS for .NET keys are read under Wow6432Node, so the same
                 // relative path is used on both platforms with only the root changing.
                 if (Utility.Utility.Is64BitOperatingSystem())
-                    rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\Logging", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\Logging", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                 else
-                    rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\Logging", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\Logging", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
 
                 // The audit log folder is chosen in order of preference. The Logging key's
                 // Location value comes first. If that key is absent or its folder does not exist,
@@ -230,9 +230,9 @@ namespace FendaVel
                     if (!System.IO.Directory.Exists(this.logFile))
                     {
                         if (Utility.Utility.Is64BitOperatingSystem())
-                            rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                         else
-                            rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                         if (rKey != null && rKey.GetValue("FendaVel") != null)
                         {
                             this.logFile = rKey.GetValue("FendaVel").ToString();
@@ -250,9 +250,9 @@ namespace FendaVel
                 else
                 {
                     if (Utility.Utility.Is64BitOperatingSystem())
-                        rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                        rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                     else
-                        rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                        rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\POSfor.Net\ControlAssemblies", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                     if (rKey != null && rKey.GetValue("FendaVel") != null)
                     {
                         this.logFile = rKey.GetValue("FendaVel").ToString();

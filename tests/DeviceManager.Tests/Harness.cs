@@ -222,12 +222,16 @@ namespace DeviceManager.Tests
         }
 
         /// <summary>
-        /// Opens the font view and starts a new font under the language's node (context menu Add
-        /// Font), filling face, size (CPCL only), height, width, line height, gap, total width.
+        /// Opens the font view, when the toolbar still offers it, and starts a new font under the
+        /// language's node (context menu Add Font), filling face, size (CPCL only), height, width,
+        /// line height, gap, total width.
         /// </summary>
         public void NewFont(string language, params string[] fields)
         {
-            Toolbar("Font");
+            if (Get<ToolBar>("tbPOSPrinter").Buttons.Cast<ToolBarButton>().Any(b => b.Text.Trim() == "Font"))
+            {
+                Toolbar("Font");
+            }
             SelectFont(language);
             Get<MenuItem>("mnuFontAdd").PerformClick();
             var boxes = new[] { "txtFontName", "txtFontSize", "txtFontHeight", "txtFontWidth", "txtLineHeight", "txtInterGap", "txtCharWidth" };

@@ -153,21 +153,85 @@ namespace DeviceManager.Tests
                 w.Click("btnSave");
                 Assert.Equal("Select atleast one Character Set", w.Get<Label>("lblErrorMsg").Text);
 
-                var sets = w.Get<MyCheckedComboBox.CheckedComboBox>("chkCmbCharacterSet");
-                foreach (string set in new[] { "102", "101" })
-                {
-                    // As the user picks an item in the drop-down list.
-                    sets.SelectedIndex = sets.Items.Cast<CheckComboBoxItem.CCBoxItem>().ToList().FindIndex(i => i.Name == set);
-                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(sets, new object[] { EventArgs.Empty });
-                }
+                PickCharacterSets(w, "102", "101");
                 w.Reply("Yes");
                 w.Click("btnSave");
 
-                var font = new XmlDocument();
-                font.Load(Window.FontXml);
-                Assert.Equal("101,102", font.SelectSingleNode("/FontTypeFace/ZPL[Font_Face='E']/CharacterSetNumber").InnerText);
+                Assert.Equal("101,102", Font("ZPL", "E", "CharacterSetNumber"));
             });
+        }
+
+        [Fact]
+        public void FontIndexesAndCharacterSetsStayUniqueWithinTheirLanguage()
+        {
+            Window.Run(w =>
+            {
+                w.NewFont("ZPL", "E", null, "20", "10", "20", "0", "10");
+                PickCharacterSets(w, "101");
+                w.Reply("Yes");
+                w.Click("btnSave");
+                Assert.Equal("1", Font("ZPL", "E", "Font_Index"));
+
+                // A new ZPL font may not take a character set that another one has.
+                w.NewFont("ZPL", "G", null, "20", "10", "20", "0", "10");
+                PickCharacterSets(w, "101");
+                w.Click("btnSave");
+                Assert.Equal("Character Set Number already exists", w.Get<Label>("lblErrorMsg").Text);
+                Assert.Null(Font("ZPL", "G", "Font_Index"));
+                PickCharacterSets(w, "102");
+                w.Reply("Yes");
+                w.Click("btnSave");
+                Assert.Equal("2", Font("ZPL", "G", "Font_Index"));
+
+                // Added from the root node, a CPCL font follows the CPCL indexes.
+                w.NewFont("Font Type Face", "5", "2", "24", "12", "24", "0", "12");
+                w.Reply("Yes");
+                w.Click("btnSave");
+                Assert.Equal("1", Font("CPCL", "5", "Font_Index"));
+
+                // Deleting CPCL font 0 moves the later CPCL indexes down, and no ZPL index.
+                w.SelectFont("7,0");
+                w.Reply("Yes");
+                w.Get<MenuItem>("mnuFontDelete").PerformClick();
+                Assert.Equal("0", Font("CPCL", "5", "Font_Index"));
+                Assert.Equal("1", Font("ZPL", "E", "Font_Index"));
+            });
+        }
+
+        [Fact]
+        public void TrackingModeChangesWithLabelLengthAndTopEmpty()
+        {
+            Window.Run(w =>
+            {
+                w.Toolbar("Add");
+                w.Select("cmbDeviceName", "MX 400");
+                w.Type("txtLabelLength", "");
+                w.Type("txtLabelHomeTop", "");
+                w.Select("cmbMode", "Non Continuous Mark Sensing");
+                Assert.Equal("", w.Get<TextBox>("txtLabelLength").Text);
+                Assert.True(w.Get<TextBox>("txtLabelLength").Enabled);
+            });
+        }
+
+        /// <summary>Checks the character sets in the drop-down list, as the user picks them.</summary>
+        private static void PickCharacterSets(Window w, params string[] names)
+        {
+            var sets = w.Get<MyCheckedComboBox.CheckedComboBox>("chkCmbCharacterSet");
+            foreach (string set in names)
+            {
+                sets.SelectedIndex = sets.Items.Cast<CheckComboBoxItem.CCBoxItem>().ToList().FindIndex(i => i.Name == set);
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(sets, new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>A value of the font of this face in Font.xml, or null when there is no such font.</summary>
+        private static string Font(string language, string face, string element)
+        {
+            var font = new XmlDocument();
+            font.Load(Window.FontXml);
+            var value = font.SelectSingleNode("/FontTypeFace/" + language + "[Font_Face='" + face + "']/" + element);
+            return value == null ? null : value.InnerText;
         }
     }
 }

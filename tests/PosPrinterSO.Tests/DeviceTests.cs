@@ -59,6 +59,22 @@ namespace PosPrinterSO.Tests
         }
 
         [Fact]
+        public void LineCharsListCountsCharactersInEveryMapMode()
+        {
+            PosPrinter printer = printers.Enable("CPCLFile");
+            try
+            {
+                int[] inDots = printer.RecLineCharsList;
+                printer.MapMode = MapMode.Metric;
+                Assert.Equal(inDots, printer.RecLineCharsList);
+            }
+            finally
+            {
+                printer.Close();
+            }
+        }
+
+        [Fact]
         public void TextLongerThanTheLabelGoesOnTheNextLabelAfterTheTearOffBeep()
         {
             PosPrinter printer = printers.Enable("CPCLLabel");

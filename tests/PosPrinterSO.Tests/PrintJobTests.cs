@@ -41,9 +41,10 @@ namespace PosPrinterSO.Tests
         }
 
         /// <summary>
-        /// A 16 x 4 1-bit bitmap: row 0 white-black halves, row 1 alternating, rows 2-3 black.
+        /// A 16 x 4 1-bit bitmap: row 0 white-black halves, row 1 alternating, rows 2-3 black. Its
+        /// palette holds black then white, or white then black with the bits the other way.
         /// </summary>
-        private string WriteBitmap()
+        private string WriteBitmap(bool whiteFirst = false)
         {
             string path = Path.Combine(printers.Folder, "bitmap.bmp");
             using (Bitmap bitmap = new Bitmap(16, 4, PixelFormat.Format1bppIndexed))
@@ -53,6 +54,17 @@ namespace PosPrinterSO.Tests
                 rows[0] = 0xF0;
                 rows[1] = 0x0F;
                 rows[data.Stride] = 0xAA;
+                if (whiteFirst)
+                {
+                    ColorPalette palette = bitmap.Palette;
+                    palette.Entries[0] = Color.White;
+                    palette.Entries[1] = Color.Black;
+                    bitmap.Palette = palette;
+                    for (int i = 0; i < rows.Length; i++)
+                    {
+                        rows[i] = (byte)~rows[i];
+                    }
+                }
                 Marshal.Copy(rows, 0, data.Scan0, rows.Length);
                 bitmap.UnlockBits(data);
                 bitmap.Save(path, ImageFormat.Bmp);
@@ -87,6 +99,10 @@ namespace PosPrinterSO.Tests
             // EAN-13 has 95 modules, so 300 dots give a narrow bar of 3 dots.
             Assert.Equal(Header + "SETMAG 1 1\r\nCENTER 576\r\nBARCODE EAN13 3 1 80 0 30 123456789012\r\n\r\n"
                 + "CENTER 576\r\nSETMAG 1 1\r\nT 7 0 10 114 123456789012\r\nLEFT \r\n" + End, printed);
+
+            // The same barcode as an inline escape sequence in the text.
+            printed = Printed(() => printer.PrintNormal(PrinterStation.Receipt, "ESC|32Rs104h80w300a-2t-13d123456789012eE\n"));
+            Assert.Contains("BARCODE EAN13 3 1 80 0 30 123456789012\r\n", printed);
         }
 
         [Fact]
@@ -97,6 +113,16 @@ namespace PosPrinterSO.Tests
             string printed = Printed(() => printer.PrintBitmap(PrinterStation.Receipt, bitmap, -11, PosPrinter.PrinterBitmapCenter));
 
             Assert.Equal(Header + "EG 2 4 275 30 " + BitmapRows + "\r\n" + End, printed);
+
+            // With white first in the palette the same dots are sent, in page mode too.
+            bitmap = WriteBitmap(true);
+            printed = Printed(() => printer.PrintBitmap(PrinterStation.Receipt, bitmap, -11, PosPrinter.PrinterBitmapCenter));
+            Assert.Equal(Header + "EG 2 4 275 30 " + BitmapRows + "\r\n" + End, printed);
+            printer.PageModePrint(PageModePrintControl.PageMode);
+            printer.PageModePrintArea = new Rectangle(0, 0, 400, 300);
+            printer.PrintBitmap(PrinterStation.Receipt, bitmap, -11, PosPrinter.PrinterBitmapCenter);
+            printed = Printed(() => printer.PageModePrint(PageModePrintControl.Normal));
+            Assert.Equal(Header + "EG 2 4 280 0 " + BitmapRows + "\r\n" + End, printed);
         }
 
         [Fact]

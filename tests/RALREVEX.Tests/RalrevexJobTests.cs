@@ -456,7 +456,12 @@ namespace RALREVEX.Tests
                 {
                     dialog = form.GetType().Name;
                     foreach (string button in buttons)
-                        Window.Get<Button>(form, button).PerformClick();
+                    {
+                        // No other button lies over it.
+                        Button shown = Window.Get<Button>(form, button);
+                        Assert.Same(shown, shown.Parent.GetChildAtPoint(new Point(shown.Left + shown.Width / 2, shown.Top + shown.Height / 2)));
+                        shown.PerformClick();
+                    }
                 };
 
                 string printed = PrintedBy(() => w.Click("btnNotSupported"));

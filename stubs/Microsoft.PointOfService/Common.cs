@@ -1,5 +1,5 @@
-// Stand-in for the small types of POS for .NET (Microsoft.PointOfService) that 002_MelraLin,
-// 003_PosPrinterSO and 004_FendaVel name: the exception of a failed call, the DirectIO result,
+// Stand-in for the small types of POS for .NET (Microsoft.PointOfService) that MelraLin,
+// PosPrinterSO and FendaVel name: the exception of a failed call, the DirectIO result,
 // the device type names, the marking attribute of a service object and the legacy interface.
 using System;
 

@@ -1,5 +1,5 @@
 // Stand-in for the enumerations of POS for .NET (Microsoft.PointOfService), written from the calls
-// in 002_MelraLin, 003_PosPrinterSO and 004_FendaVel. The numbers are the UnifiedPOS constants,
+// in MelraLin, PosPrinterSO and FendaVel. The numbers are the UnifiedPOS constants,
 // because 002 passes them to and from OPOS callers as plain integers.
 // Where the code spells one value two ways, both names exist. Enum.ToString gives one name per
 // value, and the order of the members below makes it the name the callers compare with.

@@ -1,6 +1,6 @@
 // Stand-in for the event arguments and event handler delegates of POS for .NET
-// (Microsoft.PointOfService), written from the handlers in 002_MelraLin and 004_FendaVel and the
-// events raised by 003_PosPrinterSO.
+// (Microsoft.PointOfService), written from the handlers in MelraLin and FendaVel and the
+// events raised by PosPrinterSO.
 using System;
 
 namespace Microsoft.PointOfService

@@ -1,6 +1,6 @@
 // Stand-in for PosCommon and PosDevice of POS for .NET (Microsoft.PointOfService): the control
-// surface that every device class shares, as 002_MelraLin and 004_FendaVel call it and
-// 003_PosPrinterSO overrides it. Every member is abstract; BaseServiceObjects.PosPrinterBase
+// surface that every device class shares, as MelraLin and FendaVel call it and
+// PosPrinterSO overrides it. Every member is abstract; BaseServiceObjects.PosPrinterBase
 // implements them and a service object may override them again.
 using System;
 

@@ -1,9 +1,9 @@
 // Stand-in for PosExplorer, DeviceInfo and DeviceCollection of POS for .NET
 // (Microsoft.PointOfService): the host side that finds service objects and creates them, written
-// from the calls of 002_MelraLin and 004_FendaVel. It loads the assemblies in each folder named by
+// from the calls of MelraLin and FendaVel. It loads the assemblies in each folder named by
 // the values under HKLM\SOFTWARE\POSfor.NET\ControlAssemblies, takes the classes marked with
 // ServiceObjectAttribute, and joins them by name and type with the device configuration XML named
-// by the value Configuration of HKLM\SOFTWARE\POSfor.NET (the file 001_DeviceManager writes):
+// by the value Configuration of HKLM\SOFTWARE\POSfor.NET (the file DeviceManager writes):
 //   <PointOfServiceConfig>
 //     <ServiceObject Name="CPCLSO" Type="PosPrinter">
 //       <Device HardwarePath="..."><LogicalName Name="..."/><Property Name="..." Value="..."/></Device>

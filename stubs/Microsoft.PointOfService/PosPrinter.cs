@@ -1,5 +1,5 @@
 // Stand-in for PosPrinter of POS for .NET (Microsoft.PointOfService): the printer's control
-// surface as 002_MelraLin and 004_FendaVel call it and 003_PosPrinterSO overrides it. Every member
+// surface as MelraLin and FendaVel call it and PosPrinterSO overrides it. Every member
 // is abstract; BaseServiceObjects.PosPrinterBase implements them.
 using System;
 using System.Drawing;

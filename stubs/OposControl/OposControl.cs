@@ -1,5 +1,5 @@
 // Stand-in for the OPOS POSPrinter control (the Common Control Object an OPOS application uses).
-// It plays only the control's part towards a service object, the way 002_MelraLin expects to be
+// It plays only the control's part towards a service object, the way MelraLin expects to be
 // driven: it reads the ProgID that DeviceManager registered for a logical device (default value
 // of HKLM\SOFTWARE\OLEforRetail\ServiceOPOS\POSPrinter\<logical name>), creates the service object
 // from that ProgID, opens it with a dispatch object of its own that prints the events it receives,

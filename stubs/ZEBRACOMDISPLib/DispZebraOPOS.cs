@@ -1,4 +1,4 @@
-// Stand-in for the COM callback library ZEBRACOMDISPLib that 002_MelraLin/src/OPOSPOSPrinter.cs
+// Stand-in for the COM callback library ZEBRACOMDISPLib that MelraLin/src/OPOSPOSPrinter.cs
 // imports. The real one is a COM server: the OPOS service object hands it the IDispatch of the
 // OPOS control (the Common Control Object) and it fires the control's callbacks through that
 // interface. This one does the same in managed code: it keeps the object given to

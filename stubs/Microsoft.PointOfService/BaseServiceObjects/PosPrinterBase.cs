@@ -1,10 +1,10 @@
 // Stand-in for PosPrinterBase of POS for .NET (Microsoft.PointOfService.BaseServiceObjects): the
-// base class of a printer service object such as 003_PosPrinterSO's FenviRio. It keeps the device
+// base class of a printer service object such as PosPrinterSO's FenviRio. It keeps the device
 // state (open, claimed, enabled) and checks it, keeps the properties (PosPrinterBase.Properties.cs),
 // hands the device configuration that PosExplorer found to the service object, collects print calls
 // inside a transaction, a rotated print or a page, runs output on a worker in AsyncMode and delivers
 // events to the host. The printing itself is the service object's, through the abstract *Impl
-// methods. Written from the calls of 002_MelraLin, 003_PosPrinterSO and 004_FendaVel.
+// methods. Written from the calls of MelraLin, PosPrinterSO and FendaVel.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,6 @@
 // Stand-in for the property store of POS for .NET's PosPrinterBase
 // (Microsoft.PointOfService.BaseServiceObjects): the service object sets its capabilities and
-// states here (003_PosPrinterSO, Open and DeviceEnabled), and PosPrinterBase's public getters return
+// states here (PosPrinterSO, Open and DeviceEnabled), and PosPrinterBase's public getters return
 // them. Each member may be set; the defaults are those of a printer that reports nothing.
 using System;
 using System.Drawing;

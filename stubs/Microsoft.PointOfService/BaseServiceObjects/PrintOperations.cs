@@ -1,7 +1,7 @@
 // Stand-in for the print operations of POS for .NET (Microsoft.PointOfService.BaseServiceObjects):
 // what PosPrinterBase collects while a transaction, a rotated print or a page is open and hands to
 // the service object's TransactionPrintImpl, RotatePrintImpl and PageModePrintImpl. Written from
-// how 003_PosPrinterSO reads them; it tells them apart by the class name that ToString gives, so no
+// how PosPrinterSO reads them; it tells them apart by the class name that ToString gives, so no
 // class here overrides ToString.
 using System.Collections.Generic;
 using System.Drawing;

@@ -1046,12 +1046,11 @@ namespace MelraLin
                     break;
                 case PIDXPtr_RecBarCodeRotationList:
                     String recBarList = "";
-                    foreach (Rotation rb in this.objPosPrinter.RecBarCodeRotationList)
+                    foreach (Rotation rotation in this.objPosPrinter.RecBarCodeRotationList)
                     {
                         // Rotation values are sent as their underlying enum integers, not their
                         // names.
-                        int rr = (int)rb;
-                        recBarList += rr.ToString() + ",";
+                        recBarList += ((int)rotation).ToString() + ",";
                     }
 
                     propertyString = recBarList.TrimEnd(',');
@@ -1059,10 +1058,9 @@ namespace MelraLin
 
                 case PIDXPtr_RecBitmapRotationList:
                     String recBmpList = "";
-                    foreach (Rotation rb in this.objPosPrinter.RecBitmapRotationList)
+                    foreach (Rotation rotation in this.objPosPrinter.RecBitmapRotationList)
                     {
-                        int rr = (int)rb;
-                        recBmpList += rr.ToString() + ",";
+                        recBmpList += ((int)rotation).ToString() + ",";
                     }
 
                     propertyString = recBmpList.TrimEnd(',');
@@ -1079,10 +1077,9 @@ namespace MelraLin
 
                 case PIDXPtr_SlpBarCodeRotationList:
                     String slpBarList = "";
-                    foreach (Rotation rb in this.objPosPrinter.SlpBarCodeRotationList)
+                    foreach (Rotation rotation in this.objPosPrinter.SlpBarCodeRotationList)
                     {
-                        int rr = (int)rb;
-                        slpBarList += rr.ToString() + ",";
+                        slpBarList += ((int)rotation).ToString() + ",";
                     }
 
                     propertyString = slpBarList.TrimEnd(',');
@@ -3112,17 +3109,17 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                BarCodeSymbology bb;
-                BarCodeTextPosition cc;
-                aa = getPrinterStation(Station);
-                bb = getCurrentSymbology(Symbology);
-                cc = getBarTextPosition(TextPosition);
-                objPosPrinter.PrintBarCode(aa, Data, bb,
+                PrinterStation station;
+                BarCodeSymbology symbology;
+                BarCodeTextPosition textPosition;
+                station = getPrinterStation(Station);
+                symbology = getCurrentSymbology(Symbology);
+                textPosition = getBarTextPosition(TextPosition);
+                objPosPrinter.PrintBarCode(station, Data, symbology,
                                              Height,
                                              Width,
                                              Alignment,
-                                             cc);
+                                             textPosition);
             }
             catch (PosControlException objPOSException)
             {
@@ -3153,9 +3150,9 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                aa = getPrinterStation(Station);
-                objPosPrinter.PrintBitmap(aa, FileName,
+                PrinterStation station;
+                station = getPrinterStation(Station);
+                objPosPrinter.PrintBitmap(station, FileName,
                                             Width,
                                             Alignment);
             }
@@ -3185,9 +3182,9 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                aa = getPrinterStation(Station);
-                objPosPrinter.PrintImmediate(aa, Data);
+                PrinterStation station;
+                station = getPrinterStation(Station);
+                objPosPrinter.PrintImmediate(station, Data);
             }
             catch (PosControlException objPOSException)
             {
@@ -3257,9 +3254,9 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                aa = getPrinterStation(Station);
-                objPosPrinter.PrintNormal(aa, Data);
+                PrinterStation station;
+                station = getPrinterStation(Station);
+                objPosPrinter.PrintNormal(station, Data);
             }
             catch (PosControlException objPOSException)
             {
@@ -3483,11 +3480,11 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
+                PrinterStation station;
 
-                aa = getPrinterStation(Station);
+                station = getPrinterStation(Station);
 
-                objPosPrinter.PrintTwoNormal(aa, Data1, Data2);
+                objPosPrinter.PrintTwoNormal(station, Data1, Data2);
             }
             catch (PosControlException objPOSException)
             {
@@ -3585,11 +3582,11 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                PrintRotation bb;
-                aa = getPrinterStation(Station);
-                bb = getPrintRotation(Rotation);
-                objPosPrinter.RotatePrint(aa, bb);
+                PrinterStation station;
+                PrintRotation rotation;
+                station = getPrinterStation(Station);
+                rotation = getPrintRotation(Rotation);
+                objPosPrinter.RotatePrint(station, rotation);
             }
             catch (PosControlException objPOSException)
             {
@@ -3621,10 +3618,10 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                aa = getPrinterStation(Station);
+                PrinterStation station;
+                station = getPrinterStation(Station);
                 objPosPrinter.SetBitmap(BitmapNumber,
-                                          aa,
+                                          station,
                                           FileName,
                                           Width,
                                           Alignment);
@@ -3658,9 +3655,9 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterLogoLocation aa;
-                aa = getLocation(Location);
-                objPosPrinter.SetLogo(aa, Data);
+                PrinterLogoLocation logoLocation;
+                logoLocation = getLocation(Location);
+                objPosPrinter.SetLogo(logoLocation, Data);
             }
             catch (PosControlException objPOSException)
             {
@@ -3697,11 +3694,11 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                PrinterTransactionControl bb;
-                aa = getPrinterStation(Station);
-                bb = getTransactionControl(Control);
-                objPosPrinter.TransactionPrint(aa, bb);
+                PrinterStation station;
+                PrinterTransactionControl transactionControl;
+                station = getPrinterStation(Station);
+                transactionControl = getTransactionControl(Control);
+                objPosPrinter.TransactionPrint(station, transactionControl);
             }
             catch (PosControlException objPOSException)
             {
@@ -3730,9 +3727,9 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterStation aa;
-                aa = getPrinterStation(Station);
-                objPosPrinter.ValidateData(aa, Data);
+                PrinterStation station;
+                station = getPrinterStation(Station);
+                objPosPrinter.ValidateData(station, Data);
             }
             catch (PosControlException objPOSException)
             {
@@ -3759,9 +3756,9 @@ namespace MelraLin
             Int32 retVal = (Int32)ErrorCode.Success;
             try
             {
-                PrinterSide aa;
-                aa = getPrinterSide(Side);
-                objPosPrinter.ChangePrintSide(aa);
+                PrinterSide side;
+                side = getPrinterSide(Side);
+                objPosPrinter.ChangePrintSide(side);
             }
             catch (PosControlException objPOSException)
             {

@@ -138,7 +138,7 @@ namespace PosPrinterSO
                 int height = Convert.ToInt32(objBitmapInfo.height);
                 int alignment = Convert.ToInt32(objBitmapInfo.alignment);
 
-                int tm = pageWidth;
+                int printWidth = pageWidth;
 
                 if (!isContinuous)
                 {
@@ -169,8 +169,8 @@ namespace PosPrinterSO
                 // example, with pageWidth 432 and width 100, centre gives 166 and right gives 332.
                 switch (alignment)
                 {
-                    case -3: xPosition = tm - width; break;
-                    case -2: xPosition = (tm - width) / 2; break;
+                    case -3: xPosition = printWidth - width; break;
+                    case -2: xPosition = (printWidth - width) / 2; break;
                     default: xPosition = xPosDefault; break;
                 }
                 formattedData.Append("EG " + printLength.ToString() + " " +
@@ -198,26 +198,26 @@ namespace PosPrinterSO
 
                 // Available width and length are measured from the default offsets. In PAGE mode
                 // they are narrowed further by the page-area position and height.
-                int tm = pageWidth - xPosDefault;
+                int freeWidth = pageWidth - xPosDefault;
                 int labelLength = this.labelLength - yPosDefault;
 
                 // In page mode, the available area is taken from the page instead of the label
                 if (mode == "PAGE")
                 {
-                    tm = tm - pgHorPos;
+                    freeWidth = freeWidth - pgHorPos;
                     labelLength = pgHeight - pgVerPos;
                 }
 
                 if (!isContinuous)
                 {
-                    if (tm < (objBitmapInfo.width + bitmapWidthIncrement)
+                    if (freeWidth < (objBitmapInfo.width + bitmapWidthIncrement)
                         || (objBitmapInfo.height + bitmapHeightIncrement) >
                         (labelLength - nonContMediaGap))
                     {
                         throw (new PosControlException("Bitmap Image too large", ErrorCode.Illegal));
                     }
                 }
-                else if (tm < (objBitmapInfo.width + bitmapWidthIncrement))
+                else if (freeWidth < (objBitmapInfo.width + bitmapWidthIncrement))
                 {
                     throw (new PosControlException("Bitmap Image too large", ErrorCode.Illegal));
                 }

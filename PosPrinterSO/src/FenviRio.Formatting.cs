@@ -1047,12 +1047,12 @@ namespace PosPrinterSO
                     default:
                         // An unrecognised escape is rebuilt as literal "ESC|" text, with the
                         // number left out when it is 0, so it prints rather than being lost.
-                        string sf = valueN.ToString();
+                        string numberText = valueN.ToString();
                         if (valueN == 0)
                         {
-                            sf = string.Empty;
+                            numberText = string.Empty;
                         }
-                        data = @"ESC|" + sf.ToString() + escSeq.ToString() + data;
+                        data = @"ESC|" + numberText + escSeq.ToString() + data;
                         if (data.Length > 0)
                         {
                             FormJustificationString(data, "0", "0");

@@ -374,20 +374,20 @@ namespace PosPrinterSO
                         int totalCharWidth = objFontTypeFace.totalCharWidth;
                         // Integer division truncates the result. For example, if pageWidth -
                         // xPosDefault is 576 and totalCharWidth is 24, this gives 24 characters.
-                        int LineChars = (int)((pageWidth - xPosDefault) / (totalCharWidth));
+                        int LineChars = (pageWidth - xPosDefault) / totalCharWidth;
                         // The list is rotated: font i goes to slot i-1, and font 0 goes to the
                         // last slot. With three fonts the list is {font1, font2, font0}.
-                        index = (int)(i - 1);
+                        index = i - 1;
                         if (i == 0)
                         {
-                            index = (int)(hsFont.Count - 1);
+                            index = hsFont.Count - 1;
                         }
 
                         // The count is in characters, so it is the same in every MapMode.
                         switch (MapMode)
                         {
                             case MapMode.Dots:
-                                arrLineChars[index] = Convert.ToInt32(LineChars * 1);
+                                arrLineChars[index] = LineChars;
                                 break;
                             case MapMode.English:
                                 arrLineChars[index] = LineChars;

@@ -7,11 +7,11 @@ using Xunit;
 
 namespace DeviceManager.Tests
 {
-    /// <summary>One test a job (J1-J11), through the main window as Main creates it.</summary>
+    /// <summary>One test a job, through the main window as Main creates it.</summary>
     public class JobTests
     {
         [Fact]
-        public void J1_StartWritesServiceObjectsAndPrintManagerAndShowsTree()
+        public void StartWritesServiceObjectsAndPrintManagerAndShowsTree()
         {
             Window.Run(w =>
             {
@@ -27,13 +27,13 @@ namespace DeviceManager.Tests
             });
         }
 
-        // USB is added in J6, after its search.
+        // USB is added in USBSearchListsTheConnectedPrinterAndAddsAndUpdatesIt, after its search.
         [Theory]
         [InlineData("IP/WiFi")]
         [InlineData("Serial")]
         [InlineData("Bluetooth")]
         [InlineData("Parallel")]
-        public void J3_AddWritesDeviceAndRegistryKey(string portType)
+        public void AddWritesDeviceAndRegistryKey(string portType)
         {
             Window.Run(w =>
             {
@@ -69,7 +69,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J2_UpdateRenamesDeviceAndItsRegistryKey()
+        public void UpdateRenamesDeviceAndItsRegistryKey()
         {
             Window.Run(w =>
             {
@@ -91,7 +91,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J4_DeleteRemovesDeviceAndRegistryKey()
+        public void DeleteRemovesDeviceAndRegistryKey()
         {
             Window.Run(w =>
             {
@@ -107,7 +107,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J5_IPSearchListsThePrinterThatAnswers()
+        public void IPSearchListsThePrinterThatAnswers()
         {
             using (var printer = new PrinterStandIn("MX 400"))
             {
@@ -130,7 +130,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J6_USBSearchListsTheConnectedPrinterAndAddsAndUpdatesIt()
+        public void USBSearchListsTheConnectedPrinterAndAddsAndUpdatesIt()
         {
             using (var usb = new UsbDevices())
             {
@@ -170,7 +170,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J7_PortListsShowThisMachinesSerialAndParallelPorts()
+        public void PortListsShowThisMachinesSerialAndParallelPorts()
         {
             Window.Run(w =>
             {
@@ -181,7 +181,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J8_KioskModelShowsKioskSettingsAndValidatesThem()
+        public void KioskModelShowsKioskSettingsAndValidatesThem()
         {
             Window.Run(w =>
             {
@@ -203,7 +203,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J9_FontTableAddsUpdatesAndDeletesRows()
+        public void FontTableAddsUpdatesAndDeletesRows()
         {
             Window.Run(w =>
             {
@@ -234,7 +234,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J10_AboutOpensTheAboutBox()
+        public void AboutOpensTheAboutBox()
         {
             Window.Run(w =>
             {
@@ -245,7 +245,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void J11_ExitAsksFirst()
+        public void ExitAsksFirst()
         {
             Window.Run(w =>
             {

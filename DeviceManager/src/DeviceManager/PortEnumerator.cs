@@ -222,12 +222,11 @@ namespace DeviceManager
                     {
                         if (PortInfo[i].pPortName.Length >= 3 && PortInfo[i].pPortName.Substring(0, 3) == "LPT")
                         {
-                            string temp1 = PortInfo[i].pPortName;
                             // Drops the "LPT" prefix and the final character. For example, "LPT1:"
                             // gives "1". A name without a trailing colon loses its last digit
                             // instead.
-                            string temp2 = PortInfo[i].pPortName.Substring(3, PortInfo[i].pPortName.Length - 4);
-                            parallelPortArray[ppCount] = System.Convert.ToInt32(temp2, 10);
+                            string portNumber = PortInfo[i].pPortName.Substring(3, PortInfo[i].pPortName.Length - 4);
+                            parallelPortArray[ppCount] = System.Convert.ToInt32(portNumber, 10);
                             ppCount++;
                         }
                     }

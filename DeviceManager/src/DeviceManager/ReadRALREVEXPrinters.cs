@@ -73,21 +73,20 @@ namespace DeviceManager
 
                 int count = root.ChildNodes.Count;
 
-                XmlNode peno;
+                XmlNode printerNode;
                 for (int i = 0; i < count; i++)
                 {
-                    peno = root.ChildNodes[i];
+                    printerNode = root.ChildNodes[i];
                     // Every child of the root must carry a Name attribute, or this lookup throws.
-                    if (peno.Attributes["Name"].Value.ToString() == modelname)
+                    if (printerNode.Attributes["Name"].Value.ToString() == modelname)
                     {
-                        string property = propertyName;
                         // Takes the first Property child whose Name matches. The name is placed
                         // inside quotes in the XPath, so a name containing an apostrophe breaks
                         // the query.
-                        XmlNode node1 = peno.SelectSingleNode("Property[@Name='" + property + "']");
-                        if (node1 != null && node1.Attributes["Name"].Value.ToString() == propertyName)
+                        XmlNode propertyNode = printerNode.SelectSingleNode("Property[@Name='" + propertyName + "']");
+                        if (propertyNode != null && propertyNode.Attributes["Name"].Value.ToString() == propertyName)
                         {
-                            str = node1.Attributes["Value"].Value.ToString();
+                            str = propertyNode.Attributes["Value"].Value.ToString();
                             return str;
                         }
                     }

@@ -50,11 +50,8 @@ namespace PosPrinterSO
             const string fFontHeight = "Font_Height";
             const string fFontWidth = "Font_Width";
             const string fCharGapWidth = "Char_Gap_Width";
-            // The constant names and the column names they hold are crossed. Readers look columns
-            // up by the literal names "Line_Height" and "Total_Char_Width", so the column name
-            // string is what counts.
-            const string fTotalCharWidth = "Line_Height";
-            const string fLineHeight = "Total_Char_Width";
+            const string fLineHeight = "Line_Height";
+            const string fTotalCharWidth = "Total_Char_Width";
             try
             {
                 DataSet DSFontTypeFace = new DataSet("FontTypeFace");
@@ -66,8 +63,8 @@ namespace PosPrinterSO
                 DataColumn Col4 = new DataColumn(fFontHeight, typeof(string));
                 DataColumn Col5 = new DataColumn(fFontWidth, typeof(string));
                 DataColumn Col6 = new DataColumn(fCharGapWidth, typeof(string));
-                DataColumn Col7 = new DataColumn(fTotalCharWidth, typeof(string));
-                DataColumn Col8 = new DataColumn(fLineHeight, typeof(string));
+                DataColumn Col7 = new DataColumn(fLineHeight, typeof(string));
+                DataColumn Col8 = new DataColumn(fTotalCharWidth, typeof(string));
                 dtCPCL.Columns.Add(Col1);
                 dtCPCL.Columns.Add(Col2);
                 dtCPCL.Columns.Add(Col3);
@@ -86,8 +83,8 @@ namespace PosPrinterSO
                 newRow1[fFontHeight] = "24";
                 newRow1[fFontWidth] = "12";
                 newRow1[fCharGapWidth] = "0";
-                newRow1[fTotalCharWidth] = "24";
-                newRow1[fLineHeight] = "12";
+                newRow1[fLineHeight] = "24";
+                newRow1[fTotalCharWidth] = "12";
                 dtCPCL.Rows.Add(newRow1);
 
                 DataRow newRow2 = dtCPCL.NewRow();
@@ -97,8 +94,8 @@ namespace PosPrinterSO
                 newRow2[fFontHeight] = "24";
                 newRow2[fFontWidth] = "16";
                 newRow2[fCharGapWidth] = "0";
-                newRow2[fTotalCharWidth] = "24";
-                newRow2[fLineHeight] = "16";
+                newRow2[fLineHeight] = "24";
+                newRow2[fTotalCharWidth] = "16";
                 dtCPCL.Rows.Add(newRow2);
 
                 DataRow newRow3 = dtCPCL.NewRow();
@@ -108,8 +105,8 @@ namespace PosPrinterSO
                 newRow3[fFontHeight] = "21";
                 newRow3[fFontWidth] = "14";
                 newRow3[fCharGapWidth] = "0";
-                newRow3[fTotalCharWidth] = "21";
-                newRow3[fLineHeight] = "14";
+                newRow3[fLineHeight] = "21";
+                newRow3[fTotalCharWidth] = "14";
                 dtCPCL.Rows.Add(newRow3);
                 #endregion
                 DSFontTypeFace.Tables.Add(dtCPCL);
@@ -121,8 +118,8 @@ namespace PosPrinterSO
                 DataColumn ZPCol4 = new DataColumn(fFontHeight, typeof(string));
                 DataColumn ZPCol5 = new DataColumn(fFontWidth, typeof(string));
                 DataColumn ZPCol6 = new DataColumn(fCharGapWidth, typeof(string));
-                DataColumn ZPCol7 = new DataColumn(fTotalCharWidth, typeof(string));
-                DataColumn ZPCol8 = new DataColumn(fLineHeight, typeof(string));
+                DataColumn ZPCol7 = new DataColumn(fLineHeight, typeof(string));
+                DataColumn ZPCol8 = new DataColumn(fTotalCharWidth, typeof(string));
                 dtZPL.Columns.Add(ZPCol1);
                 dtZPL.Columns.Add(ZPCol2);
                 dtZPL.Columns.Add(ZPCol3);
@@ -141,8 +138,8 @@ namespace PosPrinterSO
                 newRow4[fFontHeight] = "18";
                 newRow4[fFontWidth] = "10";
                 newRow4[fCharGapWidth] = "2";
-                newRow4[fTotalCharWidth] = "24";
-                newRow4[fLineHeight] = "12";
+                newRow4[fLineHeight] = "24";
+                newRow4[fTotalCharWidth] = "12";
                 dtZPL.Rows.Add(newRow4);
 
                 DataRow newRow5 = dtZPL.NewRow();
@@ -152,8 +149,8 @@ namespace PosPrinterSO
                 newRow5[fFontHeight] = "26";
                 newRow5[fFontWidth] = "13";
                 newRow5[fCharGapWidth] = "3";
-                newRow5[fTotalCharWidth] = "30";
-                newRow5[fLineHeight] = "16";
+                newRow5[fLineHeight] = "30";
+                newRow5[fTotalCharWidth] = "16";
                 dtZPL.Rows.Add(newRow5);
 
                 DataRow newRow6 = dtZPL.NewRow();
@@ -163,8 +160,8 @@ namespace PosPrinterSO
                 newRow6[fFontHeight] = "9";
                 newRow6[fFontWidth] = "5";
                 newRow6[fCharGapWidth] = "1";
-                newRow6[fTotalCharWidth] = "12";
-                newRow6[fLineHeight] = "6";
+                newRow6[fLineHeight] = "12";
+                newRow6[fTotalCharWidth] = "6";
                 dtZPL.Rows.Add(newRow6);
 
                 DataRow newRow7 = dtZPL.NewRow();
@@ -174,8 +171,8 @@ namespace PosPrinterSO
                 newRow7[fFontHeight] = "28";
                 newRow7[fFontWidth] = "28";
                 newRow7[fCharGapWidth] = "0";
-                newRow7[fTotalCharWidth] = "30";
-                newRow7[fLineHeight] = "17";
+                newRow7[fLineHeight] = "30";
+                newRow7[fTotalCharWidth] = "17";
                 dtZPL.Rows.Add(newRow7);
                 #endregion
                 DSFontTypeFace.Tables.Add(dtZPL);

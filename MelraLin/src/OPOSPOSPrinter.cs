@@ -3227,24 +3227,24 @@ namespace MelraLin
             if (prop != null)
                 prop.SetValue(objPosPrinter, true, null);
 
-            System.Reflection.PropertyInfo prop1 = objPosPrinter.GetType().GetProperty("RemotePortNo");
-            if (prop1 != null)
-                prop1.SetValue(objPosPrinter, PortNo, null);
+            System.Reflection.PropertyInfo remotePortNoProperty = objPosPrinter.GetType().GetProperty("RemotePortNo");
+            if (remotePortNoProperty != null)
+                remotePortNoProperty.SetValue(objPosPrinter, PortNo, null);
 
-            System.Reflection.PropertyInfo prop2 = objPosPrinter.GetType().GetProperty("RemoteServerName");
-            if (prop2 != null)
-                prop2.SetValue(objPosPrinter, ServerName, null);
+            System.Reflection.PropertyInfo remoteServerNameProperty = objPosPrinter.GetType().GetProperty("RemoteServerName");
+            if (remoteServerNameProperty != null)
+                remoteServerNameProperty.SetValue(objPosPrinter, ServerName, null);
 
-            System.Reflection.PropertyInfo prop3 = objPosPrinter.GetType().GetProperty("PMEnabled");
-            if (prop3 != null)
+            System.Reflection.PropertyInfo printManagerEnabledProperty = objPosPrinter.GetType().GetProperty("PMEnabled");
+            if (printManagerEnabledProperty != null)
             {
                 if (PrintManagerEnabled == true)
                 {
-                    prop3.SetValue((PosPrinter)objPosPrinter, true, null);
+                    printManagerEnabledProperty.SetValue(objPosPrinter, true, null);
                 }
                 else
                 {
-                    prop3.SetValue((PosPrinter)objPosPrinter, false, null);
+                    printManagerEnabledProperty.SetValue(objPosPrinter, false, null);
                 }
             }
         }
@@ -3304,67 +3304,67 @@ namespace MelraLin
             if (e.ErrorCode.ToString().Trim().ToUpper() == "EXTENDED")
             {
                 ErrorCode = Convert.ToInt32("114");
-                if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("201")).ToString())
+                if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("201").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("201");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("202")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("202").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("202");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("203")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("203").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("203");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("204")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("204").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("204");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("205")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("205").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("205");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("206")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("206").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("206");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("207")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("207").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("207");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("208")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("208").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("208");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("209")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("209").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("209");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("210")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("210").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("210");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("211")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("211").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("211");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("212")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("212").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("212");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("213")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("213").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("213");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("214")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("214").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("214");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("215")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("215").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("215");
                 }
-                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("216")).ToString())
+                else if (e.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("216").ToString())
                 {
                     ErrorCodeExtended = Convert.ToInt32("216");
                 }
@@ -4193,67 +4193,67 @@ namespace MelraLin
                 // Success, and also stores 0 as the extended result.
                 case "EXTENDED":
                     resultCode = (Int32)ErrorCode.Extended;
-                    if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("201")).ToString())
+                    if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("201").ToString())
                     {
                         retVal = Convert.ToInt32("201");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("202")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("202").ToString())
                     {
                         retVal = Convert.ToInt32("202");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("203")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("203").ToString())
                     {
                         retVal = Convert.ToInt32("203");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("204")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("204").ToString())
                     {
                         retVal = Convert.ToInt32("204");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("205")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("205").ToString())
                     {
                         retVal = Convert.ToInt32("205");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("206")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("206").ToString())
                     {
                         retVal = Convert.ToInt32("206");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("207")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("207").ToString())
                     {
                         retVal = Convert.ToInt32("207");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("208")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("208").ToString())
                     {
                         retVal = Convert.ToInt32("208");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("209")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("209").ToString())
                     {
                         retVal = Convert.ToInt32("209");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("210")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("210").ToString())
                     {
                         retVal = Convert.ToInt32("210");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("211")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("211").ToString())
                     {
                         retVal = Convert.ToInt32("211");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("212")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("212").ToString())
                     {
                         retVal = Convert.ToInt32("212");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("213")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("213").ToString())
                     {
                         retVal = Convert.ToInt32("213");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("214")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("214").ToString())
                     {
                         retVal = Convert.ToInt32("214");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("215")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("215").ToString())
                     {
                         retVal = Convert.ToInt32("215");
                     }
-                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32(Convert.ToInt32("216")).ToString())
+                    else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == Convert.ToInt32("216").ToString())
                     {
                         retVal = Convert.ToInt32("216");
                     }

@@ -81,9 +81,9 @@ namespace DeviceManager
                 // usbFlag tells of a USB search made for the device now selected.
                 usbFlag = false;
                 LoadXMLConfigurationValues();
-                // prevNode must be captured after loading, because it takes the logical name that
+                // previousLogicalName must be captured after loading, because it takes the logical name that
                 // loading sets. SetSOName and UpdateValues later use it as the old name.
-                prevNode = txtLogicalName.Text;
+                previousLogicalName = txtLogicalName.Text;
                 btnCancel.Enabled = false;
                 // The fourth tab is for kiosk settings only. The tab count check stops it being
                 // removed twice.
@@ -113,7 +113,7 @@ namespace DeviceManager
         {
             try
             {
-                string propName = string.Empty;
+                string logicalName = string.Empty;
                 tbPOSPrinter.Buttons[1].Enabled = true;
                 btnApply.Text = "Update";
                 btnApply.Enabled = true;
@@ -160,10 +160,10 @@ namespace DeviceManager
                 {
                     loadOccurred = 0;
                 }
-                propName = txtLogicalName.Text.Trim();
+                logicalName = txtLogicalName.Text.Trim();
                 // The port type decides which connection group is shown. An unknown type shows no
                 // group, but the print settings are still loaded.
-                portType = objRALREVEXConfig.ReadProperty(propName, constPortType);
+                portType = objRALREVEXConfig.ReadProperty(logicalName, constPortType);
                 //For COM port
                 if ((portType.ToUpper().Trim()) == constSerialPort.ToUpper().Trim())
                 {
@@ -177,18 +177,18 @@ namespace DeviceManager
                     string parity = string.Empty;
                     string flowControl = string.Empty;
 
-                    modelName = objRALREVEXConfig.ReadProperty(propName, constModelName);
+                    modelName = objRALREVEXConfig.ReadProperty(logicalName, constModelName);
                     string objName = objReadPrinterNames.GetServiceObjectName(modelName);
                     LoadDeviceNames(objName);
                     cmbDeviceName.Text = modelName;
-                    portType = objRALREVEXConfig.ReadProperty(propName, constPortType);
+                    portType = objRALREVEXConfig.ReadProperty(logicalName, constPortType);
                     cmbPortType.Text = portType;
-                    portNameTemp = objRALREVEXConfig.ReadProperty(propName, constPortName);
-                    stopBit = objRALREVEXConfig.ReadProperty(propName, constStopBits);
-                    dataBit = objRALREVEXConfig.ReadProperty(propName, constDataBits);
-                    parity = objRALREVEXConfig.ReadProperty(propName, constParity);
-                    flowControl = objRALREVEXConfig.ReadProperty(propName, constFlowControl);
-                    baudRate = objRALREVEXConfig.ReadProperty(propName, constBaudRate);
+                    portNameTemp = objRALREVEXConfig.ReadProperty(logicalName, constPortName);
+                    stopBit = objRALREVEXConfig.ReadProperty(logicalName, constStopBits);
+                    dataBit = objRALREVEXConfig.ReadProperty(logicalName, constDataBits);
+                    parity = objRALREVEXConfig.ReadProperty(logicalName, constParity);
+                    flowControl = objRALREVEXConfig.ReadProperty(logicalName, constFlowControl);
+                    baudRate = objRALREVEXConfig.ReadProperty(logicalName, constBaudRate);
                     cmbPortName.Text = portNameTemp;
                     cmbBitsPerSec.Text = baudRate;
                     cmbDataBits.Text = dataBit;
@@ -209,18 +209,18 @@ namespace DeviceManager
                     string dataBit = string.Empty;
                     string parity = string.Empty;
                     string flowControl = string.Empty;
-                    modelName = objRALREVEXConfig.ReadProperty(propName, constModelName);
+                    modelName = objRALREVEXConfig.ReadProperty(logicalName, constModelName);
                     string objName = objReadPrinterNames.GetServiceObjectName(modelName);
                     LoadDeviceNames(objName);
                     cmbDeviceName.Text = modelName;
-                    portType = objRALREVEXConfig.ReadProperty(propName, constPortType);
+                    portType = objRALREVEXConfig.ReadProperty(logicalName, constPortType);
                     cmbPortType.Text = portType;
-                    portNameTemp = objRALREVEXConfig.ReadProperty(propName, constPortName);
-                    stopBit = objRALREVEXConfig.ReadProperty(propName, constStopBits);
-                    dataBit = objRALREVEXConfig.ReadProperty(propName, constDataBits);
-                    parity = objRALREVEXConfig.ReadProperty(propName, constParity);
-                    flowControl = objRALREVEXConfig.ReadProperty(propName, constFlowControl);
-                    baudRate = objRALREVEXConfig.ReadProperty(propName, constBaudRate);
+                    portNameTemp = objRALREVEXConfig.ReadProperty(logicalName, constPortName);
+                    stopBit = objRALREVEXConfig.ReadProperty(logicalName, constStopBits);
+                    dataBit = objRALREVEXConfig.ReadProperty(logicalName, constDataBits);
+                    parity = objRALREVEXConfig.ReadProperty(logicalName, constParity);
+                    flowControl = objRALREVEXConfig.ReadProperty(logicalName, constFlowControl);
+                    baudRate = objRALREVEXConfig.ReadProperty(logicalName, constBaudRate);
                     cmbPortName.Text = portNameTemp;
                     cmbBitsPerSec.Text = baudRate;
                     cmbDataBits.Text = dataBit;
@@ -239,16 +239,16 @@ namespace DeviceManager
                     string portNameTemp = string.Empty;
                     string strPortNumber = string.Empty;
                     string dnsName = string.Empty;
-                    modelName = objRALREVEXConfig.ReadProperty(propName, constModelName);
+                    modelName = objRALREVEXConfig.ReadProperty(logicalName, constModelName);
                     string objName = objReadPrinterNames.GetServiceObjectName(modelName);
                     LoadDeviceNames(objName);
                     cmbDeviceName.Text = modelName;
 
                     cmbPortType.Text = portType;
 
-                    portNameTemp = objRALREVEXConfig.ReadProperty(propName, constPortName);
-                    strPortNumber = objRALREVEXConfig.ReadProperty(propName, constPortNumber);
-                    dnsName = objRALREVEXConfig.ReadProperty(propName, constDNSName);
+                    portNameTemp = objRALREVEXConfig.ReadProperty(logicalName, constPortName);
+                    strPortNumber = objRALREVEXConfig.ReadProperty(logicalName, constPortNumber);
+                    dnsName = objRALREVEXConfig.ReadProperty(logicalName, constDNSName);
                     cmbIPAddress.Text = portNameTemp;
                     mkdIPAddress.Text = MakeIPAddress(portNameTemp);
                     txtPortNumber.Text = strPortNumber;
@@ -264,15 +264,15 @@ namespace DeviceManager
 
                     string modelName = string.Empty;
                     string portNameTemp = string.Empty;
-                    modelName = objRALREVEXConfig.ReadProperty(propName, constModelName);
+                    modelName = objRALREVEXConfig.ReadProperty(logicalName, constModelName);
                     string objName = objReadPrinterNames.GetServiceObjectName(modelName);
                     LoadDeviceNames(objName);
                     cmbDeviceName.Text = modelName;
-                    portType = objRALREVEXConfig.ReadProperty(propName, constPortType);
+                    portType = objRALREVEXConfig.ReadProperty(logicalName, constPortType);
                     cmbPortType.Text = portType;
-                    objRALREVEXConfig.ReadProperty(propName, constPortName);
-                    parOutBufSize = objRALREVEXConfig.ReadProperty(propName, constParOutBufSize);
-                    portNameTemp = objRALREVEXConfig.ReadProperty(propName, constPortName);
+                    objRALREVEXConfig.ReadProperty(logicalName, constPortName);
+                    parOutBufSize = objRALREVEXConfig.ReadProperty(logicalName, constParOutBufSize);
+                    portNameTemp = objRALREVEXConfig.ReadProperty(logicalName, constPortName);
                     // The colon is stripped so the stored port name matches the combo items.
                     cmbParallelPortName.Text = (portNameTemp.Replace(":", string.Empty));
                     txtParOutBufSize.Text = parOutBufSize;
@@ -286,12 +286,12 @@ namespace DeviceManager
                     grpParallel.Visible = false;
                     // Both results are discarded. The list shows the path read from
                     // constUSBListBox instead.
-                    objRALREVEXConfig.GetHardwarePath(propName);
-                    objRALREVEXConfig.GetHardwareID(propName);
+                    objRALREVEXConfig.GetHardwarePath(logicalName);
+                    objRALREVEXConfig.GetHardwareID(logicalName);
                     string modelName = string.Empty;
                     string phyPath = string.Empty;
-                    modelName = objRALREVEXConfig.ReadProperty(propName, constModelName);
-                    phyPath = objRALREVEXConfig.ReadProperty(propName, constUSBListBox);
+                    modelName = objRALREVEXConfig.ReadProperty(logicalName, constModelName);
+                    phyPath = objRALREVEXConfig.ReadProperty(logicalName, constUSBListBox);
                     string objName = objReadPrinterNames.GetServiceObjectName(modelName);
                     LoadDeviceNames(objName);
                     cmbDeviceName.Text = modelName;
@@ -299,15 +299,15 @@ namespace DeviceManager
                     lstSelectedPrinter.Items.Clear();
                     lstSelectedPrinter.Items.Add(phyPath);
                 }
-                units = objRALREVEXConfig.ReadProperty(propName, constUnits);
-                labelLength = objRALREVEXConfig.ReadProperty(propName, constLabelLength);
-                pageWidth = objRALREVEXConfig.ReadProperty(propName, constPageWidth);
-                darkness = objRALREVEXConfig.ReadProperty(propName, constDarkness);
-                pollingInterval = objRALREVEXConfig.ReadProperty(propName, constPollingInterval);
-                enableAuditLog = objRALREVEXConfig.ReadProperty(propName, constEnableAuditLog);
-                printspeed = objRALREVEXConfig.ReadProperty(propName, constPrintSpeed);
-                lHomeLeft = objRALREVEXConfig.ReadProperty(propName, constLabelHomeLeft);
-                lHomeTop = objRALREVEXConfig.ReadProperty(propName, constLabelHomeTop);
+                units = objRALREVEXConfig.ReadProperty(logicalName, constUnits);
+                labelLength = objRALREVEXConfig.ReadProperty(logicalName, constLabelLength);
+                pageWidth = objRALREVEXConfig.ReadProperty(logicalName, constPageWidth);
+                darkness = objRALREVEXConfig.ReadProperty(logicalName, constDarkness);
+                pollingInterval = objRALREVEXConfig.ReadProperty(logicalName, constPollingInterval);
+                enableAuditLog = objRALREVEXConfig.ReadProperty(logicalName, constEnableAuditLog);
+                printspeed = objRALREVEXConfig.ReadProperty(logicalName, constPrintSpeed);
+                lHomeLeft = objRALREVEXConfig.ReadProperty(logicalName, constLabelHomeLeft);
+                lHomeTop = objRALREVEXConfig.ReadProperty(logicalName, constLabelHomeTop);
                 txtLabelLength.Text = labelLength;
                 txtPageWidth.Text = pageWidth;
                 txtLabelHomeLeft.Text = lHomeLeft;
@@ -374,17 +374,17 @@ namespace DeviceManager
                 pageWidth = txtPageWidth.Text.ToString();
                 lHomeLeft = txtLabelHomeLeft.Text.ToString();
                 lHomeTop = txtLabelHomeTop.Text.ToString();
-                serviceObjectName = objRALREVEXConfig.ReadServiceObjectName(propName);
+                serviceObjectName = objRALREVEXConfig.ReadServiceObjectName(logicalName);
 
                 if ((serviceObjectName.ToUpper().Trim()) == ("ZPLSO".ToUpper().Trim()))
                 {
-                    orientation = objRALREVEXConfig.ReadProperty(propName, constOrientation);
-                    mirrorImage = objRALREVEXConfig.ReadProperty(propName, constMirrorImage);
-                    isCutterEquipped = objRALREVEXConfig.ReadProperty(propName, constIsCutterEquipped);
-                    enableAuditLog = objRALREVEXConfig.ReadProperty(propName, constEnableAuditLog);
-                    trackingMode = objRALREVEXConfig.ReadProperty(propName, constTrackingMode);
-                    OperationMode = objRALREVEXConfig.ReadProperty(propName, constOperationMode);
-                    printspeed = objRALREVEXConfig.ReadProperty(propName, constPrintSpeed);
+                    orientation = objRALREVEXConfig.ReadProperty(logicalName, constOrientation);
+                    mirrorImage = objRALREVEXConfig.ReadProperty(logicalName, constMirrorImage);
+                    isCutterEquipped = objRALREVEXConfig.ReadProperty(logicalName, constIsCutterEquipped);
+                    enableAuditLog = objRALREVEXConfig.ReadProperty(logicalName, constEnableAuditLog);
+                    trackingMode = objRALREVEXConfig.ReadProperty(logicalName, constTrackingMode);
+                    OperationMode = objRALREVEXConfig.ReadProperty(logicalName, constOperationMode);
+                    printspeed = objRALREVEXConfig.ReadProperty(logicalName, constPrintSpeed);
                     printspeedMax = objReadPrinterNames.ReadProperty(cmbDeviceName.Text, constPrintSpeedMax);
                     printspeedMin = objReadPrinterNames.ReadProperty(cmbDeviceName.Text, constPrintSpeedMin);
                     cmbPrintSpeed.Items.Clear();
@@ -434,12 +434,12 @@ namespace DeviceManager
                 }
                 else
                 {
-                    isCutterEquipped = objRALREVEXConfig.ReadProperty(propName, constIsCutterEquipped);
-                    enableAuditLog = objRALREVEXConfig.ReadProperty(propName, constEnableAuditLog);
-                    notifyTearOff = objRALREVEXConfig.ReadProperty(propName, constNotifyEnabled);
-                    OperationMode = objRALREVEXConfig.ReadProperty(propName, constOperationMode);
-                    trackingMode = objRALREVEXConfig.ReadProperty(propName, constTrackingMode);
-                    printspeed = objRALREVEXConfig.ReadProperty(propName, constPrintSpeed);
+                    isCutterEquipped = objRALREVEXConfig.ReadProperty(logicalName, constIsCutterEquipped);
+                    enableAuditLog = objRALREVEXConfig.ReadProperty(logicalName, constEnableAuditLog);
+                    notifyTearOff = objRALREVEXConfig.ReadProperty(logicalName, constNotifyEnabled);
+                    OperationMode = objRALREVEXConfig.ReadProperty(logicalName, constOperationMode);
+                    trackingMode = objRALREVEXConfig.ReadProperty(logicalName, constTrackingMode);
+                    printspeed = objRALREVEXConfig.ReadProperty(logicalName, constPrintSpeed);
                     printspeedMax = objReadPrinterNames.ReadProperty(cmbDeviceName.Text, constPrintSpeedMax);
                     printspeedMin = objReadPrinterNames.ReadProperty(cmbDeviceName.Text, constPrintSpeedMin);
                     cmbPrintSpeed.Items.Clear();
@@ -495,9 +495,9 @@ namespace DeviceManager
 
                     // Reads these three properties a second time, after the tracking and operation
                     // mode combos are set, so the notify rules below see the final combo text.
-                    isCutterEquipped = objRALREVEXConfig.ReadProperty(propName, constIsCutterEquipped);
-                    enableAuditLog = objRALREVEXConfig.ReadProperty(propName, constEnableAuditLog);
-                    notifyTearOff = objRALREVEXConfig.ReadProperty(propName, constNotifyEnabled);
+                    isCutterEquipped = objRALREVEXConfig.ReadProperty(logicalName, constIsCutterEquipped);
+                    enableAuditLog = objRALREVEXConfig.ReadProperty(logicalName, constEnableAuditLog);
+                    notifyTearOff = objRALREVEXConfig.ReadProperty(logicalName, constNotifyEnabled);
                     if ((enableAuditLog.ToUpper().Trim()) == ("On".ToUpper().Trim()))
                     {
                         chkEnableAuditLog.Checked = true;
@@ -551,7 +551,7 @@ namespace DeviceManager
                         notifyTearOff = "No";
                     }
                 }
-                mediaType = objRALREVEXConfig.ReadProperty(propName, constMediaType);
+                mediaType = objRALREVEXConfig.ReadProperty(logicalName, constMediaType);
                 cmbUnits.Text = units.Trim();
                 txtDarkness.Text = darkness.Trim();
                 txtPollingInterval.Text = pollingInterval.Trim();
@@ -561,7 +561,7 @@ namespace DeviceManager
                 cmbMode.Text = trackingMode.Trim();
                 if ((flagKiosk))
                 {
-                    ReadKioskProperties(propName);
+                    ReadKioskProperties(logicalName);
                 }
 
                 // Runs last so the operation mode from the file wins over any text set earlier,
@@ -618,7 +618,7 @@ namespace DeviceManager
             {
                 lstSelectedPrinter.Items.Clear();
                 int hardwareIDIndex;
-                DisCoverUSBPrinter hardwarePath = new DisCoverUSBPrinter();
+                DisCoverUSBPrinter usbDiscovery = new DisCoverUSBPrinter();
                 // The model and the port type must both be chosen before searching. Each check
                 // jumps to the tab that holds the missing field.
                 if (cmbDeviceName.SelectedIndex == -1)
@@ -640,8 +640,8 @@ namespace DeviceManager
                 }
 
                 // Device discovery reads the model list the model was picked from.
-                printerXmlPath = zposprinterName;
-                bool Status = hardwarePath.GetHardwarePathList(cmbDeviceName.SelectedItem.ToString(), printerXmlPath);
+                printerXmlPath = printerModelsXmlPath;
+                bool Status = usbDiscovery.GetHardwarePathList(cmbDeviceName.SelectedItem.ToString(), printerXmlPath);
                 bool pidFlag = dmFlag;
                 // Both the search result and dmFlag must be true to show the missing-PID error.
                 // dmFlag is cleared afterwards, so the message appears once per flag set.
@@ -662,7 +662,7 @@ namespace DeviceManager
 
                 if (Status)
                 {
-                    deviceCount = hardwarePath.hardwarePathList.Length;
+                    deviceCount = usbDiscovery.hardwarePathList.Length;
                     hardwarePathArray = new string[deviceCount];
                     hardwareIDArray = new string[deviceCount];
                     int hIDIndex = 0;
@@ -672,14 +672,14 @@ namespace DeviceManager
                         // Only entries with both a path and an ID are kept. hIDIndex packs them to
                         // the front of the arrays, so trailing slots stay null when any are
                         // skipped.
-                        if (hardwarePath.hardwarePathList[i] != null & hardwarePath.hardwareIDList[i] != null)
+                        if (usbDiscovery.hardwarePathList[i] != null & usbDiscovery.hardwareIDList[i] != null)
                         {
                             // The list label uses the raw index i, not hIDIndex, so the numbers
                             // shown can skip values. Keep this in mind before using a list
                             // position to index hardwarePathArray.
                             lstSelectedPrinter.Items.Add(cmbDeviceName.Text + " " + i.ToString());
-                            hardwarePathArray[hIDIndex] = hardwarePath.hardwarePathList[i].Trim();
-                            hardwareID = hardwarePath.hardwareIDList[i].Trim();
+                            hardwarePathArray[hIDIndex] = usbDiscovery.hardwarePathList[i].Trim();
+                            hardwareID = usbDiscovery.hardwareIDList[i].Trim();
                             // Keeps only the text before the first NUL character of the ID
                             // returned by the search.
                             hardwareIDIndex = hardwareID.IndexOf("\0");
@@ -809,10 +809,10 @@ namespace DeviceManager
                 string printerLanguage = objReadPrinterNames.GetPrinterLanguage(modelName);
                 string tempServiceObjectName = serviceObjectName;
                 // After a confirmed update, the entry to replace is the node that was selected
-                // when loading began, held in prevNode.
+                // when loading began, held in previousLogicalName.
                 if (updateConfirmed == true)
                 {
-                    deviceNameModifiable = prevNode;
+                    deviceNameModifiable = previousLogicalName;
                 }
                 // The old entry is deleted before the new one is written, so a rename or a port
                 // change never leaves two entries. deviceNameModifiable must already be the old
@@ -858,7 +858,7 @@ namespace DeviceManager
         {
             // Runs before saving. It records the old name and model, and reads the new logical
             // name and model from the form.
-            deviceNameModifiable = prevNode;
+            deviceNameModifiable = previousLogicalName;
             modelNameModifiable = objRALREVEXConfig.ReadProperty(deviceNameModifiable, constModelName);
             operation = btnApply.Text;
             deviceName = txtLogicalName.Text.Trim();

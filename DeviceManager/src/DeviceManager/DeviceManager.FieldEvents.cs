@@ -50,7 +50,7 @@ namespace DeviceManager
                 foreach (DiscoveredPrinterNetwork printer in discPrn)
                 {
                     Dictionary<string, string> descriptors = printer.DiscoveryDataMap;
-                    string add = printer.Address;
+                    string printerAddress = printer.Address;
                     string productName = descriptors["PRODUCT_NAME"];
                     index++;
                    
@@ -61,17 +61,17 @@ namespace DeviceManager
                     {
                         if (productName.Contains(zbrValue) && productName.Contains("Plus"))
                         {//Addded to avoid with same Name for 400dpi//
-                            cmbIPAddress.Items.Add(add);
+                            cmbIPAddress.Items.Add(printerAddress);
                         }
                         else if (productName.Contains("ZP") && productName.Contains(zbrValue))
                         {
-                            cmbIPAddress.Items.Add(add);
+                            cmbIPAddress.Items.Add(printerAddress);
                         }
                     }
                     else
                     {
                         if (!productName.Contains("ZP") && productName.Contains(zbrValue))
-                            cmbIPAddress.Items.Add(add);
+                            cmbIPAddress.Items.Add(printerAddress);
                     }
 
                 }
@@ -225,7 +225,7 @@ namespace DeviceManager
                 string previousValue = String.Empty;
                 // Counts selection changes. Outside Update mode, the first change leaves
                 // currentValue empty, so units is cleared and the next change falls back to
-                // tempValue as the previous unit.
+                // lastUnits as the previous unit.
                 unitChangeCount++;
 
                 dmErrorProvider.SetError(cmbUnits, String.Empty);
@@ -254,11 +254,11 @@ namespace DeviceManager
                 else
                 {
                     previousValue = units;
-                    // Falls back to tempValue, which holds the unit shown at the end of the last
+                    // Falls back to lastUnits, which holds the unit shown at the end of the last
                     // change, when units has been cleared.
                     if (previousValue.Trim().Length == 0)
                     {
-                        previousValue = tempValue;
+                        previousValue = lastUnits;
                     }
                     if (unitChangeCount >= 2)
                     {
@@ -497,7 +497,7 @@ namespace DeviceManager
                 int speedValue = Convert.ToInt32(value.ToString());
                 // Records the unit now shown. This is the fallback previous unit when units is
                 // empty.
-                tempValue = cmbUnits.Text.ToString().Trim();
+                lastUnits = cmbUnits.Text.ToString().Trim();
 
             }
             catch (Exception ex)
@@ -591,11 +591,11 @@ namespace DeviceManager
             
             try
             {
-                int pressCount = 0;
+                int dotCount = 0;
                 if (txtLabelHomeLeft.Text != String.Empty)
                 {
                     string txtValue = txtLabelHomeLeft.Text;
-                    pressCount = txtValue.Length - txtValue.Replace(".", "").Length;
+                    dotCount = txtValue.Length - txtValue.Replace(".", "").Length;
                 }
                 // Tells the unit handler to read the layout values from the text boxes.
                 flagPressed = true;
@@ -607,7 +607,7 @@ namespace DeviceManager
                         tabctrlMain.SelectedIndex = 2;
                         txtLabelHomeLeft.Focus();
                     }
-                    else if (pressCount >= 1 && e.KeyChar == '.')
+                    else if (dotCount >= 1 && e.KeyChar == '.')
                     {
                         e.Handled = true;
                         tabctrlMain.SelectedIndex = 2;
@@ -639,11 +639,11 @@ namespace DeviceManager
             
             try
             {
-                int pressCount = 0;
+                int dotCount = 0;
                 if (txtLabelHomeTop.Text != String.Empty)
                 {
                     string txtValue = txtLabelHomeTop.Text;
-                    pressCount = txtValue.Length - txtValue.Replace(".", "").Length;
+                    dotCount = txtValue.Length - txtValue.Replace(".", "").Length;
                 }
                 flagPressed = true;
                 if (cmbUnits.SelectedIndex == 0 || cmbUnits.SelectedIndex == 2 || cmbUnits.SelectedIndex == 3)
@@ -654,7 +654,7 @@ namespace DeviceManager
                         tabctrlMain.SelectedIndex = 2;
                         txtLabelHomeTop.Focus();
                     }
-                    if (pressCount >= 1 && e.KeyChar == '.')
+                    if (dotCount >= 1 && e.KeyChar == '.')
                     {
                         e.Handled = true;
                         tabctrlMain.SelectedIndex = 2;

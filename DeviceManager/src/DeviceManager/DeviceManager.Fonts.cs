@@ -424,16 +424,16 @@ namespace DeviceManager
 
 					xmlElement = xmlFontDoc.CreateElement("", cmbPrinterModel.Text.Trim(), "");
 					StringBuilder sb = new StringBuilder();
-					int tmpVal = 0;
+					int nextFontIndex = 0;
 
 					// The new index comes from the chosen printer model: cpclFontCount when the
 					// model is CPCL, zplFontCount otherwise.
 					if(cmbPrinterModel.Text.Trim().ToUpper()==constCPCLPrinter)
-						tmpVal = cpclFontCount;
+						nextFontIndex = cpclFontCount;
 					else
-						tmpVal = zplFontCount;
+						nextFontIndex = zplFontCount;
 
-					sb.Append("<Font_Index>" + tmpVal.ToString() + "</Font_Index>");
+					sb.Append("<Font_Index>" + nextFontIndex.ToString() + "</Font_Index>");
 					sb.Append("<Font_Face>" + txtFontName.Text.Trim() + "</Font_Face>");
 					if (cmbPrinterModel.SelectedItem.ToString() == constZPLPrinter)
 						{
@@ -717,19 +717,19 @@ namespace DeviceManager
 						fontTable = tmpFontTable[i];
 						int rowCount = fontTable.Rows.Count;
 
-						int maxCountForIndex = 0;
+						int maxFontIndex = 0;
 						for(int j = 0; j < rowCount ; j++)
 							{
 							// Column 0 must hold an integer index; a non-numeric value throws
 							// here.
-							int indexCount = Convert.ToInt32(fontTable.Rows[j][0].ToString());
-							if (indexCount > maxCountForIndex)
-								maxCountForIndex = indexCount;
+							int fontIndex = Convert.ToInt32(fontTable.Rows[j][0].ToString());
+							if (fontIndex > maxFontIndex)
+								maxFontIndex = fontIndex;
 							}
 							if(tmpFontTable[i].TableName.ToString().ToUpper() == constZPLPrinter)
-								zplFontCount = maxCountForIndex + 1;
+								zplFontCount = maxFontIndex + 1;
 							else if(tmpFontTable[i].TableName.ToString().ToUpper() == constCPCLPrinter)
-								cpclFontCount = maxCountForIndex + 1;
+								cpclFontCount = maxFontIndex + 1;
 						}
 					}
 				}
@@ -928,9 +928,9 @@ namespace DeviceManager
 					//Delete the row
 					int nodeCount = this.xmlFontDoc.DocumentElement.ChildNodes.Count;
 					XmlElement root = this.xmlFontDoc.DocumentElement;
-					bool indexFlag = false;
-					int xmlTmpIndex = 0;
-					string xmlTmpModel = string.Empty;
+					bool fontDeleted = false;
+					int deletedFontIndex = 0;
+					string deletedFontModel = string.Empty;
 
 					// Walks the printer nodes in document order. Each node's key is built like a
 					// tree label (upper-case "FACE,SIZE", or just "FACE" for ZPL) and compared
@@ -962,15 +962,15 @@ namespace DeviceManager
 						if(fontName == fontNameInWidget)
 							{
 							root.RemoveChild(tmpNode);
-							indexFlag = true;
-							xmlTmpIndex = tmpIndex;
-							xmlTmpModel = tmpNode.LocalName;
+							fontDeleted = true;
+							deletedFontIndex = tmpIndex;
+							deletedFontModel = tmpNode.LocalName;
 							i--;
 							nodeCount--;
 							}
-						else if(indexFlag == true && tmpNode.LocalName == xmlTmpModel)
+						else if(fontDeleted == true && tmpNode.LocalName == deletedFontModel)
 							{
-							if (tmpIndex > xmlTmpIndex)
+							if (tmpIndex > deletedFontIndex)
 							{
 								indexNode.InnerText = Convert.ToString(tmpIndex - 1);
 							}

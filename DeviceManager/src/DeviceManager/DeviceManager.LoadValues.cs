@@ -37,7 +37,7 @@ namespace DeviceManager
                 RALREVEXDeviceconfig objRALREVEXConfig = new RALREVEXDeviceconfig();
                 // A negative result from loading the defaults ends the application. Nothing below
                 // runs without them.
-                if (objRALREVEXConfig.LoadXml(defaultvalues) < 0)
+                if (objRALREVEXConfig.LoadXml(defaultsXmlPath) < 0)
                 {
                     TerminateApplication();
                 }

@@ -692,7 +692,7 @@ namespace DeviceManager
 					tbPOSPrinter.Buttons[1].Enabled = false;
 					// A missing or unreadable printer-name XML ends the application, because the
 					// device list cannot be filled without it.
-					if (objReadPrinterNames.LoadXml(zposprinterName) < 0)
+					if (objReadPrinterNames.LoadXml(printerModelsXmlPath) < 0)
 					{
 						TerminateApplication();
 					}

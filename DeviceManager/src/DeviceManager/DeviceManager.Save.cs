@@ -89,16 +89,16 @@ namespace DeviceManager {
                 else if (btnApply.Text.ToUpper().Trim() == "Update".ToUpper().Trim()) // modifying values
                 {
                     this.lblErrorMsg.Text = string.Empty;
-                    // Validation runs before prevNode and the text box are copied in. It therefore
+                    // Validation runs before previousLogicalName and the text box are copied in. It therefore
                     // checks the field values as they stood before this assignment.
                     if (Validate(serviceObjectName, deviceName, deviceNameModifiable))
                     {
                         EnableControls();
                         btnApply.Enabled = true;
-                        // prevNode holds the name that was selected before editing, and the text
+                        // previousLogicalName holds the name that was selected before editing, and the text
                         // box may hold a new name. Both are set before UpdateValues so it can tell
                         // the old entry from the new one.
-                        deviceNameModifiable = prevNode;
+                        deviceNameModifiable = previousLogicalName;
                         deviceName = txtLogicalName.Text.Trim();
                         DialogResult result = MessageBox.Show("Are you sure you want to update '" + deviceNameModifiable + "' ?", "Zebra OPOS Device Manager "+version, MessageBoxButtons.YesNo,MessageBoxIcon.Question);
                         if (result == DialogResult.Yes)
@@ -129,9 +129,9 @@ namespace DeviceManager {
                 else
                 {
                     // When the button caption is neither Apply nor Update, the tree selection
-                    // moves to a new node built from prevNode's text. That node is not added to
+                    // moves to a new node built from previousLogicalName's text. That node is not added to
                     // the tree.
-                    TreeNode node = new TreeNode(prevNode);
+                    TreeNode node = new TreeNode(previousLogicalName);
                     TreeNode node1 = tvListDevice.SelectedNode.PrevNode;
                     tvListDevice.SelectedNode = node;
                     tvListDevice.Focus();
@@ -287,8 +287,8 @@ namespace DeviceManager {
                     targetFileName = subKeyAssembly.GetValue("Configuration").ToString();
                 }
 
-                zposprinterName = Path.Combine(directoryName, "RALREVEXPrinters.xml");
-                defaultvalues = Path.Combine(directoryName, "default.xml");
+                printerModelsXmlPath = Path.Combine(directoryName, "RALREVEXPrinters.xml");
+                defaultsXmlPath = Path.Combine(directoryName, "default.xml");
 
                 // The tree is cleared before loading, so a repeated load does not stack duplicate
                 // nodes.
@@ -297,7 +297,7 @@ namespace DeviceManager {
                 {
                     // A negative result from LoadXml means the printer catalog could not be read,
                     // and the tool cannot run without it.
-                    if (objReadPrinterNames.LoadXml(zposprinterName) < 0)
+                    if (objReadPrinterNames.LoadXml(printerModelsXmlPath) < 0)
                     {
                         TerminateApplication();
                     }
@@ -340,12 +340,12 @@ namespace DeviceManager {
                         this.WriteToConfigurationFile();
                     }
 
-                    PortEnumerator SerialPortEnum = new PortEnumerator();
+                    PortEnumerator portEnumerator = new PortEnumerator();
 
                     int parPortCount = 0;
-                    int serPortCount = SerialPortEnum.GetNoOfSerialPort();
+                    int serPortCount = portEnumerator.GetNoOfSerialPort();
 
-                    parPortCount = SerialPortEnum.GetNoOfParallalPort();
+                    parPortCount = portEnumerator.GetNoOfParallalPort();
 
                     int[] serialPortArray = new int[serPortCount];
                     int[] parPortArray = new int[parPortCount];
@@ -353,13 +353,13 @@ namespace DeviceManager {
                     // The fill loops below use spCount and noParallelPorts from the enumerator,
                     // not the local count arrays above. Parallel ports are named LPT1 to LPTn in
                     // order, while serial ports use the numbers the enumerator reports.
-                    SerialPortEnum.GetAvailablePorts(string.Empty);
+                    portEnumerator.GetAvailablePorts(string.Empty);
 
-                    for (int i = 0; i < SerialPortEnum.spCount; i++)
+                    for (int i = 0; i < portEnumerator.spCount; i++)
                     {
-                        cmbPortName.Items.Add("COM" + (SerialPortEnum.serialPortArray[i]).ToString());
+                        cmbPortName.Items.Add("COM" + (portEnumerator.serialPortArray[i]).ToString());
                     }
-                    for (int i = 0; i < SerialPortEnum.noParallelPorts; i++)
+                    for (int i = 0; i < portEnumerator.noParallelPorts; i++)
                     {
                         cmbParallelPortName.Items.Add("LPT" + (i + 1));
                     }
@@ -408,14 +408,14 @@ namespace DeviceManager {
                 // Errors from the registry or path setup land here. The message shown depends on
                 // which of the two XML paths is still blank.
                 exp.ToString();
-                if (zposprinterName.Trim().Length == 0)
+                if (printerModelsXmlPath.Trim().Length == 0)
                 {
                     string name = "RALREVEXPrinters.xml";
                         DisplayError("Path given for " + name + " is invalid", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
-                    if (defaultvalues.Trim().Length == 0)
+                    if (defaultsXmlPath.Trim().Length == 0)
                     {
                         string name = "Default.xml";
                             DisplayError("Path given for " + name + " is invalid", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -991,11 +991,11 @@ namespace DeviceManager {
         {
             try
             {
-                string SelectedIndex = cmbDeviceName.Text.ToString();
-                this.SetPrinterProperties(objReadPrinterNames.GetPrinterLanguage(SelectedIndex));
+                string selectedModelName = cmbDeviceName.Text.ToString();
+                this.SetPrinterProperties(objReadPrinterNames.GetPrinterLanguage(selectedModelName));
                 // The printer language doubles as the service object name that is later used for
                 // writing.
-                serviceObjectName = objReadPrinterNames.GetPrinterLanguage(SelectedIndex);
+                serviceObjectName = objReadPrinterNames.GetPrinterLanguage(selectedModelName);
                 this.dmErrorProvider.SetError(cmbDeviceName, string.Empty);
                 this.lblErrorMsg.Text = string.Empty;
 				// Choosing another model clears the selected hardware path and ID.
@@ -1095,15 +1095,15 @@ namespace DeviceManager {
         {
             foreach(DalleNia.Discovery.DiscoveredPrinterNetwork printer in this.discPrn)
             {
-                System.Collections.Generic.Dictionary<string, string> first = printer.DiscoveryDataMap;
+                System.Collections.Generic.Dictionary<string, string> discoveryData = printer.DiscoveryDataMap;
                 string address = printer.Address;
                 // A printer matches when its address equals the given text, ignoring surrounding
                 // spaces. The last printer that matches sets the fields.
                 if (ipAddress.Trim() == address)
                 {
                     // Looking up a discovery key that is missing throws KeyNotFoundException.
-                    txtPortNumber.Text = first["PORT_NUMBER"].ToString();
-                    txtFriendlyName.Text = first["SYSTEM_NAME"].ToString();
+                    txtPortNumber.Text = discoveryData["PORT_NUMBER"].ToString();
+                    txtFriendlyName.Text = discoveryData["SYSTEM_NAME"].ToString();
                 }
             }
         }

@@ -429,7 +429,7 @@ namespace DeviceManager
 
 					// A negative result from loading the defaults ends the application before any
 					// field is read.
-					if (objConfig.LoadXml(this.defaultvalues) < 0)
+					if (objConfig.LoadXml(this.defaultsXmlPath) < 0)
 					{
 						this.TerminateApplication();
 					}

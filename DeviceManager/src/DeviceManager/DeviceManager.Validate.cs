@@ -353,32 +353,32 @@ namespace DeviceManager
                     portType = objRALREVEXConfig.ReadProperty(deviceNameModifiable, constPortType);
                     // Declare the proper variables for Hardware path & assing portype is same or not
                     portType = objRALREVEXConfig.ReadProperty(deviceNameModifiable, constPortType);   
-                    string portTpeTemp = string.Empty;                     
+                    string savedPortType = string.Empty;                     
                     // Only the five known port types are copied. Any other saved value leaves
-                    // portTpeTemp empty, so it can never match the selected type.
+                    // savedPortType empty, so it can never match the selected type.
                     switch (portType)
                     {
                         case constBluetooth:
-                            portTpeTemp = constBluetooth;
+                            savedPortType = constBluetooth;
                             break;
                         case constIPPort:
-                            portTpeTemp = constIPPort;
+                            savedPortType = constIPPort;
                             break;
                         case constParallel:
-                            portTpeTemp = constParallel;
+                            savedPortType = constParallel;
                             break;
                         case constSerialPort:
-                            portTpeTemp = constSerialPort;
+                            savedPortType = constSerialPort;
                             break;
                         case constUSB:
-                            portTpeTemp = constUSB;
+                            savedPortType = constUSB;
                             break;
                     }
                     string hardPath = string.Empty;
                     string hardwareId = string.Empty;
-                    string combortType = cmbPortType.Text.ToString();
+                    string selectedPortType = cmbPortType.Text.ToString();
                     // The saved type matches the selected one, so the device was already USB.
-                    if (portTpeTemp.ToUpper().Trim() == combortType.ToUpper().Trim())
+                    if (savedPortType.ToUpper().Trim() == selectedPortType.ToUpper().Trim())
                     {
                         if (btnApply.Text.ToUpper().Trim() == "Update".ToUpper().Trim())
                         {

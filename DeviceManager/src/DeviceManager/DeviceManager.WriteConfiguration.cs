@@ -525,7 +525,7 @@ namespace DeviceManager
                 if (cmbPortType.SelectedIndex == 2)
                     cmbParallelPortName.SelectedIndex = 0;
                 RALREVEXDeviceconfig objDeviceconfig = new RALREVEXDeviceconfig();
-                if (objDeviceconfig.LoadXml(this.defaultvalues) < 0)
+                if (objDeviceconfig.LoadXml(this.defaultsXmlPath) < 0)
                     TerminateApplication();
                 string deviceSelected = cmbDeviceName.Text.ToString();
                 string modelType = objReadPrinterNames.GetPrinterLanguage(deviceSelected);

@@ -225,7 +225,7 @@ namespace DeviceManager
         private string pageWidthEntry = string.Empty;
         private string labelHomeLeftEntry = string.Empty;
         private string labelHomeTopEntry = string.Empty;
-        private string prevNode = string.Empty;
+        private string previousLogicalName = string.Empty;
         /// <summary>
         /// Program Id 
         /// </summary>
@@ -240,7 +240,7 @@ namespace DeviceManager
         /// <summary>
         /// Temp storage
         /// </summary>
-        private string tempValue = string.Empty;
+        private string lastUnits = string.Empty;
         /// <summary>
         /// Rewind Menu Item
         /// </summary>
@@ -304,11 +304,11 @@ namespace DeviceManager
         /// <summary>
         /// RALREVEX Printer Name for Hardware path and IIN
         /// </summary>
-        private string zposprinterName = string.Empty;
+        private string printerModelsXmlPath = string.Empty;
         /// <summary>
         /// deafult values
         /// </summary>
-        private string defaultvalues = string.Empty;
+        private string defaultsXmlPath = string.Empty;
         private string units = string.Empty;
         private string pageWidth = string.Empty;
         private string labelLength = string.Empty;

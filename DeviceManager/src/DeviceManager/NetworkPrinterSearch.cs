@@ -104,10 +104,10 @@ namespace DeviceManager
             
         }
        
-        string Generatingip(string generated_response)
+        string IPAddressFromResponse(string response)
         {
-            string ipnummer = string.Empty;
-            string[] split = generated_response.Split(
+            string ipAddress = string.Empty;
+            string[] split = response.Split(
             new Char[] { ',' });
             for (int i = 0; i <= split.Length; i++)
             {
@@ -117,16 +117,16 @@ namespace DeviceManager
                 {
                     if (i == 5)
                     {
-                        ipnummer = ipnummer + split[i];
+                        ipAddress = ipAddress + split[i];
                     }
                     else
                     {
-                        ipnummer = ipnummer + split[i] + ".";
+                        ipAddress = ipAddress + split[i] + ".";
 
                     }
                 }
             }
-            return ipnummer;
+            return ipAddress;
         }
         /// <summary>
         /// Returns the first address the name resolves to. On any lookup failure it returns an
@@ -208,7 +208,7 @@ namespace DeviceManager
             noOfPrinters = ipcount;
             for (int i = 0; i < ipcount; i++)
             {
-                printIPList[i] = Generatingip(receivediparray[i]);
+                printIPList[i] = IPAddressFromResponse(receivediparray[i]);
             }
         }
        

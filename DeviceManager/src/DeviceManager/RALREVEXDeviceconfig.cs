@@ -343,8 +343,8 @@ namespace DeviceManager
 				// The path only matches a root named PointOfServiceConfig. With any other root
 				// name the count is 0. Each LogicalName counts once, so a device with two names
 				// counts as 2.
-				XmlNodeList tee4gber = xmlDoc.SelectNodes("/PointOfServiceConfig//ServiceObject//Device//LogicalName");
-				return tee4gber.Count;
+				XmlNodeList logicalNameNodes = xmlDoc.SelectNodes("/PointOfServiceConfig//ServiceObject//Device//LogicalName");
+				return logicalNameNodes.Count;
 				}
 			catch(Exception e)
 			{
@@ -997,7 +997,7 @@ namespace DeviceManager
         /// Function to get Hradware ID of the printer device in Point Of Service Device Configuration file.
 		public string GetHardwareID(string deviceName)
 		{
-			string devicePath = string.Empty;
+			string hardwareId = string.Empty;
 			try 
 			{
 				if(!xmlLoaded)
@@ -1025,13 +1025,13 @@ namespace DeviceManager
 							if (logicalNodes[k].Attributes["Name"].Value.ToString() == deviceName)
 							{
 								// The matched device must carry a HardwareId attribute.
-								devicePath = deviceNode.Attributes["HardwareId"].Value.ToString();
-								return devicePath;
+								hardwareId = deviceNode.Attributes["HardwareId"].Value.ToString();
+								return hardwareId;
 							}
 						}										
 					}
 				}
-				return devicePath;
+				return hardwareId;
 			}
 			catch(Exception e)
 			{

@@ -721,23 +721,23 @@ namespace FendaVel
                         //Set the Direction of print
                         objPOSPrinter.PageModePrintDirection = currentPageModeDir;
                         //Set the conversion variables
-                        int conv1, conv2, conv3, conv4, conv5, conv6;
+                        int areaX, areaY, areaWidth, areaHeight, horizontalPosition, verticalPosition;
                         // The boxes are not empty, but Convert.ToInt32 can still throw. Pasted
                         // non-digits give a FormatException, and a number above Int32.MaxValue
                         // gives an OverflowException. Both show their message through the catch
                         // below.
-                        conv1 = Convert.ToInt32(txtPgXpos.Text.Trim());
-                        conv2 = Convert.ToInt32(txtPgYpos.Text.Trim());
-                        conv3 = Convert.ToInt32(txtPgWidth.Text.Trim());
-                        conv4 = Convert.ToInt32(txtPgHeight.Text.Trim());
-                        conv5 = Convert.ToInt32(txtHorPos.Text.Trim());
-                        conv6 = Convert.ToInt32(txtVerPos.Text.Trim());
+                        areaX = Convert.ToInt32(txtPgXpos.Text.Trim());
+                        areaY = Convert.ToInt32(txtPgYpos.Text.Trim());
+                        areaWidth = Convert.ToInt32(txtPgWidth.Text.Trim());
+                        areaHeight = Convert.ToInt32(txtPgHeight.Text.Trim());
+                        horizontalPosition = Convert.ToInt32(txtHorPos.Text.Trim());
+                        verticalPosition = Convert.ToInt32(txtVerPos.Text.Trim());
                         //Set the page print area
-                        objPOSPrinter.PageModePrintArea = new Rectangle(conv1, conv2, conv3, conv4);
+                        objPOSPrinter.PageModePrintArea = new Rectangle(areaX, areaY, areaWidth, areaHeight);
                         //Horizontal position of page
-                        objPOSPrinter.PageModeHorizontalPosition = conv5;
+                        objPOSPrinter.PageModeHorizontalPosition = horizontalPosition;
                         //Vertical position of page
-                        objPOSPrinter.PageModeVerticalPosition = conv6;
+                        objPOSPrinter.PageModeVerticalPosition = verticalPosition;
                         //Set the direction while printing
                         objPOSPrinter.PageModePrintDirection = currentPageModeDir;
                         //Enable page mode         
@@ -864,21 +864,21 @@ namespace FendaVel
                         //Set the Direction of print
                         objPOSPrinter.PageModePrintDirection = currentPageModeDir;
                         //Set the conversion variables
-                        int conv1, conv2, conv3, conv4, conv5, conv6;
+                        int areaX, areaY, areaWidth, areaHeight, horizontalPosition, verticalPosition;
                         // As in the checkbox handler, pasted or overly long text makes
                         // Convert.ToInt32 throw. The catch shows the message.
-                        conv1 = Convert.ToInt32(txtPgXpos.Text.Trim());
-                        conv2 = Convert.ToInt32(txtPgYpos.Text.Trim());
-                        conv3 = Convert.ToInt32(txtPgWidth.Text.Trim());
-                        conv4 = Convert.ToInt32(txtPgHeight.Text.Trim());
-                        conv5 = Convert.ToInt32(txtHorPos.Text.Trim());
-                        conv6 = Convert.ToInt32(txtVerPos.Text.Trim());
+                        areaX = Convert.ToInt32(txtPgXpos.Text.Trim());
+                        areaY = Convert.ToInt32(txtPgYpos.Text.Trim());
+                        areaWidth = Convert.ToInt32(txtPgWidth.Text.Trim());
+                        areaHeight = Convert.ToInt32(txtPgHeight.Text.Trim());
+                        horizontalPosition = Convert.ToInt32(txtHorPos.Text.Trim());
+                        verticalPosition = Convert.ToInt32(txtVerPos.Text.Trim());
                         //Set the page print area
-                        objPOSPrinter.PageModePrintArea = new Rectangle(conv1, conv2, conv3, conv4);
+                        objPOSPrinter.PageModePrintArea = new Rectangle(areaX, areaY, areaWidth, areaHeight);
                         //Horizontal position of page
-                        objPOSPrinter.PageModeHorizontalPosition = conv5;
+                        objPOSPrinter.PageModeHorizontalPosition = horizontalPosition;
                         //Vertical position of page
-                        objPOSPrinter.PageModeVerticalPosition = conv6;
+                        objPOSPrinter.PageModeVerticalPosition = verticalPosition;
                         //Set the direction while printing
                         objPOSPrinter.PageModePrintDirection = currentPageModeDir;
                         //Enable page mode         

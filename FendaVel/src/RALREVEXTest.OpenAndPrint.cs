@@ -62,7 +62,7 @@ namespace FendaVel
                     DoPropertiesLogging();
                 }
 
-                ((PosCommon)objPOSPrinter).StatusUpdateEvent += objPOSPrinter_StatusUpdateEvent;
+                objPOSPrinter.StatusUpdateEvent += objPOSPrinter_StatusUpdateEvent;
                 objPOSPrinter.ErrorEvent += objPOSPrinter_ErrorEvent;
                 objPOSPrinter.OutputCompleteEvent += objPOSPrinter_OutputCompleteEvent;
 
@@ -235,7 +235,7 @@ namespace FendaVel
                     btnRelease.Enabled = true;
                     chkDeviceEnabled.Enabled = true;
 
-                    ((PosCommon)objPOSPrinter).Close();
+                    objPOSPrinter.Close();
                     objPOSPrinter = null;
 
                     PrnMgrEnable.Enabled = true;
@@ -265,7 +265,7 @@ namespace FendaVel
                     // handlers still see an open printer.
                     chkDeviceEnabled.Checked = false;
                     chkAsync.Checked = false;
-                    ((PosCommon)objPOSPrinter).Close();
+                    objPOSPrinter.Close();
 
                     cmbSOType.Focus();
                     chkDeviceEnabled.Checked = false;

@@ -368,7 +368,7 @@ namespace PosPrinterSO
                 int binaryHorizontalBytes = baseImage.Width / 8;
                 int height = baseImage.Height;
                 int xPosition = 0;
-                int result = pageWidth;
+                int printWidth = pageWidth;
                 int width = baseImage.Width;
 
                 if (!isContinuous)
@@ -388,8 +388,8 @@ namespace PosPrinterSO
 
                 switch (alignment)
                 {
-                    case -3: xPosition = result - width; break;
-                    case -2: xPosition = (result - width) / 2; break;
+                    case -3: xPosition = printWidth - width; break;
+                    case -2: xPosition = (printWidth - width) / 2; break;
                     default: xPosition = xPosDefault; break;
                 }
 
@@ -493,7 +493,7 @@ namespace PosPrinterSO
                 int binaryHorizontalBytes = baseImage.Width / 8;
                 int height = baseImage.Height;
                 int xPosition = 0;
-                int result = pageWidth;
+                int printWidth = pageWidth;
                 int width = baseImage.Width;
                 if (VerifyCPCLRGBValue(baseImage))
                 {
@@ -520,8 +520,8 @@ namespace PosPrinterSO
                     // Unlike page mode, right and centre placement here subtract xPosDefault from
                     // the width. For example, with 432, offset 20 and width 100, right gives 312
                     // and centre gives 156.
-                    case -3: xPosition = result - xPosDefault - width; break;
-                    case -2: xPosition = (result - xPosDefault - width) / 2; break;
+                    case -3: xPosition = printWidth - xPosDefault - width; break;
+                    case -2: xPosition = (printWidth - xPosDefault - width) / 2; break;
                     default: xPosition = xPosDefault; break;
                 }
 

@@ -372,7 +372,7 @@ namespace PosPrinterSO
                 }
                 // MaxiCode gets a fixed size derived from the printer dpi, and that height is also
                 // stored as the actual height used later.
-                if ((int)symbology == (int)BarCodeSymbology.MaxiCode)
+                if (symbology == BarCodeSymbology.MaxiCode)
                 {
                     width = Convert.ToInt32(dpi) + 10; 
                     height = Convert.ToInt32(dpi);
@@ -499,7 +499,7 @@ namespace PosPrinterSO
                         switch (alignment)
                         {
                             case PosPrinter.PrinterBarCodeRight:
-                                if ((int)symbology == (int)BarCodeSymbology.MaxiCode)
+                                if (symbology == BarCodeSymbology.MaxiCode)
                                 {
                                     preparedData.Append(@"RIGHT ").Append(tempPgWidth - 10).Append("\r\n");
                                 } else {
@@ -783,7 +783,7 @@ namespace PosPrinterSO
         {
             try
             {
-                int tip;
+                int lineFeedCount;
                 
                 switch (escSeq)
                 {
@@ -801,16 +801,16 @@ namespace PosPrinterSO
                         {
                             valueN = 1;
                         }
-                        tip = recLinesToPaperCut;
+                        lineFeedCount = recLinesToPaperCut;
                         // When no text follows the escape, one fewer line feed is requested. A
                         // text line already ends with its own feed, so this keeps the total count
                         // the same.
                         if (data.Length == 0)
                         {
-                            tip -= 1;
+                            lineFeedCount -= 1;
                         }
                         
-                        FormJustificationString(data, tip.ToString(), "0");
+                        FormJustificationString(data, lineFeedCount.ToString(), "0");
                         CutPaperImpl(100);
                         break;
                     case "sP":
@@ -818,12 +818,12 @@ namespace PosPrinterSO
                         {
                             valueN = 1;
                         }
-                        tip = valueN;
+                        lineFeedCount = valueN;
                         if (data.Length == 0)
                         {
-                            tip -= 1;
+                            lineFeedCount -= 1;
                         }                        
-                        FormJustificationString(data, tip.ToString(), "0");
+                        FormJustificationString(data, lineFeedCount.ToString(), "0");
                         CutPaperImpl(100);
                         break;
                     case @"B":
@@ -868,13 +868,13 @@ namespace PosPrinterSO
                         {
                             valueN = 1;
                         }
-                        tip = valueN;
+                        lineFeedCount = valueN;
                         if (data.Length == 0)
                         {
-                            tip -= 1;
+                            lineFeedCount -= 1;
                         }
 
-                        FormJustificationString(data, tip.ToString(), "0");;
+                        FormJustificationString(data, lineFeedCount.ToString(), "0");;
                         break;
                     case @"uF":
                         if (valueN == 0)
@@ -1105,8 +1105,8 @@ namespace PosPrinterSO
                 RecLineSpacing = 0;
 
                 //Reciept Sideway properties
-                Properties.RecSidewaysMaxChars = ((int)labelLength - xPosDefault) / (objFont.totalCharWidth);
-                Properties.RecSidewaysMaxLines = (pageWidth) / ((int)RecLineHeight + (int)RecLineSpacing);
+                Properties.RecSidewaysMaxChars = (labelLength - xPosDefault) / (objFont.totalCharWidth);
+                Properties.RecSidewaysMaxLines = (pageWidth) / (RecLineHeight + RecLineSpacing);
                 Properties.RecLinesToPaperCut = recLinesToPaperCut;
 
                 UnitConversion();

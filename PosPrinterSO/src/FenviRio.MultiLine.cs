@@ -312,7 +312,7 @@ namespace PosPrinterSO
                                 int underlined = Convert.ToInt32(col[3]);
                                 int fontHeight = Convert.ToInt32(col[9]);
                                 int barcodeHeight = Convert.ToInt32(col[9]);
-                                int barcodeType = Convert.ToInt32(col[8]);
+                                int charWidth = Convert.ToInt32(col[8]);
                                 int barcodeMultiplcationFactor = Convert.ToInt32(col[10]);
                                 // A positive multiplication factor in field 10 adds factor ×
                                 // thinknessFactor + 5 dots. For example, base 50, factor 2 and
@@ -416,7 +416,7 @@ namespace PosPrinterSO
                                 int underlined = Convert.ToInt32(col[3]);
                                 int fontHeight = Convert.ToInt32(col[9]);
                                 int barcodeHeight = Convert.ToInt32(col[9]);
-                                int barcodeType = Convert.ToInt32(col[8]);
+                                int charWidth = Convert.ToInt32(col[8]);
                                 int operation = Convert.ToInt32(col[4]);
                                 // A positive operation value (field 4) is a vertical offset in
                                 // dots. A segment with data first moves down one line. The first
@@ -454,11 +454,11 @@ namespace PosPrinterSO
                                         // ratio × field 8. With 10 characters, ratio 2 and field 8
                                         // equal to 12, the width is 240, so the centre start is
                                         // (pageWidth - xPosDefault)/2 - 120.
-                                        currentXPos = ((pageWidth - xPosDefault) / 2) - ((stringData.Length * fontWidthRatio * barcodeType) / 2);
+                                        currentXPos = ((pageWidth - xPosDefault) / 2) - ((stringData.Length * fontWidthRatio * charWidth) / 2);
                                     }
                                     else
                                     {
-                                        currentXPos = (pageWidth - xPosDefault) - (stringData.Length * fontWidthRatio * barcodeType);
+                                        currentXPos = (pageWidth - xPosDefault) - (stringData.Length * fontWidthRatio * charWidth);
                                     }
                                     if (rotationMode == "Rotate180")
                                     {
@@ -467,13 +467,13 @@ namespace PosPrinterSO
                                     yPOSIncreased = true;
                                 }
 
-                                string rev = col[5];
-                                bool reverse = true;
-                                // Only the text "FALSE" in any letter case turns reverse off. Any
-                                // other value, including an empty field, leaves reverse on.
-                                if (rev.ToUpper() == "FALSE")
+                                string boldText = col[5];
+                                bool isBold = true;
+                                // Only the text "FALSE" in any letter case means not bold. Any
+                                // other value, including an empty field, means bold.
+                                if (boldText.ToUpper() == "FALSE")
                                 {
-                                    reverse = false;
+                                    isBold = false;
                                 }
                                 // This local shadows the class-level thinknessFactor used in the
                                 // height pass above. The value passed to FormDataCenterJustify
@@ -481,7 +481,7 @@ namespace PosPrinterSO
                                 int thinknessFactor = Convert.ToInt32(col[10]);
                                 string fontFace = col[6];
                                 int fontSize = Convert.ToInt32(col[7]);
-                                FormDataCenterJustify(stringData, fontWidthRatio, fontHeightRatio, barcodeHeight, fontFace, fontSize, barcodeType, reverse, thinknessFactor);
+                                FormDataCenterJustify(stringData, fontWidthRatio, fontHeightRatio, barcodeHeight, fontFace, fontSize, charWidth, isBold, thinknessFactor);
 
 
                                 // The end X is recorded for later alignment passes, so a following
@@ -522,7 +522,7 @@ namespace PosPrinterSO
                             // contains no bitmap end marker, LastIndexOf gives -1 and the slice is
                             // empty, so nothing is measured.
                             string strFormedLine = arr[formedLine];
-                            int lengthNoBmp = 0;
+                            int bitmapsWidth = 0;
 
                             string bmpString0 = strFormedLine.Substring(0, strFormedLine.LastIndexOf(ctrlCharBmpEndIdentifier) + 1);
                             string bmpStringConst0 = bmpString0;
@@ -533,8 +533,8 @@ namespace PosPrinterSO
                                 int k = Convert.ToInt32(bmpStringConst0.Substring(i + 1, j - i - 1));
                                 BitmapInfo bi = (BitmapInfo)hsBitmap[k];
                                 // For example, one bitmap 300 dots wide with an increment of 8
-                                // gives lengthNoBmp = 308.
-                                lengthNoBmp = lengthNoBmp + bi.width + bitmapWidthIncrement;
+                                // gives bitmapsWidth = 308.
+                                bitmapsWidth = bitmapsWidth + bi.width + bitmapWidthIncrement;
                                 bmpStringConst0 = bmpStringConst0.Substring(j + 1);
                             }
 
@@ -546,7 +546,7 @@ namespace PosPrinterSO
                                         leftXPosStart = xPosDefault;
                                         break;
                                     case 2:   //Center
-                                        centerXPosStart = ((pageWidth - xPosDefault) / 2) - (lengthNoBmp / 2);
+                                        centerXPosStart = ((pageWidth - xPosDefault) / 2) - (bitmapsWidth / 2);
                                         if (centerXPosStart < xPosDefault)
                                         {
                                             centerXPosStart = xPosDefault;
@@ -556,7 +556,7 @@ namespace PosPrinterSO
                                         // For bitmap-only lines, the right start also subtracts
                                         // xPosDefault. With pageWidth 576 and width 308, this
                                         // gives 576 - 16 - 308 = 252.
-                                        rightXPosStart = pageWidth - xPosDefault - lengthNoBmp;
+                                        rightXPosStart = pageWidth - xPosDefault - bitmapsWidth;
                                         if (rightXPosStart < xPosDefault)
                                         {
                                             rightXPosStart = xPosDefault;
@@ -1041,7 +1041,7 @@ namespace PosPrinterSO
                                 int underlined = Convert.ToInt32(cols[3]);
                                 int fontHeight = Convert.ToInt32(cols[9]);
                                 int barcodeHeight = Convert.ToInt32(cols[9]);
-                                int barcodeType = Convert.ToInt32(cols[8]);
+                                int charWidth = Convert.ToInt32(cols[8]);
                                 int operation = Convert.ToInt32(cols[4]);
                                 if (operation > 0)
                                 {
@@ -1076,7 +1076,7 @@ namespace PosPrinterSO
                                 }
                                 if (operation > 0 || underlined > 0)
                                 {
-                                    int lineLength = data.Length * fontWidthRatio * barcodeType;
+                                    int lineLength = data.Length * fontWidthRatio * charWidth;
                                     switch (align)
                                     {
                                         case 1:   //Left
@@ -1150,16 +1150,16 @@ namespace PosPrinterSO
                                     }
                                     yPOSIncreased = true;
                                 }
-                                string reverse = cols[5];
-                                bool rev = true;
-                                if (reverse.ToUpper() == "FALSE")
+                                string boldText = cols[5];
+                                bool isBold = true;
+                                if (boldText.ToUpper() == "FALSE")
                                 {
-                                    rev = false;
+                                    isBold = false;
                                 }
                                 int thinknessFactor = Convert.ToInt32(cols[10]);
                                 string fontFace = cols[6];
                                 int fontSize = Convert.ToInt32(cols[7]);
-                                FormDataCenterJustify(data, fontWidthRatio, fontHeightRatio, barcodeHeight, fontFace, fontSize, barcodeType, rev, thinknessFactor);
+                                FormDataCenterJustify(data, fontWidthRatio, fontHeightRatio, barcodeHeight, fontFace, fontSize, charWidth, isBold, thinknessFactor);
                                 switch (align)
                                 {
                                     case 1:

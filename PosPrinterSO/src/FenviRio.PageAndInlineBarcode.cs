@@ -502,21 +502,21 @@ namespace PosPrinterSO
                                         }
                                     }
 
-                                    string strTestUndl = colsInRow[5];
-                                    bool testUndl = true;
+                                    string boldText = colsInRow[5];
+                                    bool isBold = true;
                                     // Any value in column 5 other than "FALSE", compared
                                     // case-insensitively, counts as true. This flag is passed on
                                     // as the bold setting.
-                                    if (strTestUndl.ToUpper() == "FALSE")
+                                    if (boldText.ToUpper() == "FALSE")
                                     {
-                                        testUndl = false;
+                                        isBold = false;
                                     }
                                     string testFontFace = colsInRow[6];
                                     int testFontSize = Convert.ToInt32(colsInRow[7]);
 
                                     // This call appends the text command and moves currentXPos to
                                     // the end of the text.
-                                    FormDataCenterJustify(testMultiData, testMulWidthMultiplier, testMulHeightMultiplier, currLinecurrHeight, testFontFace, testFontSize, fontSizeVertMul, testUndl, mulUnderlineThickness);
+                                    FormDataCenterJustify(testMultiData, testMulWidthMultiplier, testMulHeightMultiplier, currLinecurrHeight, testFontFace, testFontSize, fontSizeVertMul, isBold, mulUnderlineThickness);
 
                                     switch (align)
                                     {
@@ -758,16 +758,15 @@ namespace PosPrinterSO
 		{
 			try
 			{
-                // The variable x holds the vertical position and y the horizontal one. The TEXT
-                // and LINE commands take horizontal first, so y is written before x.
-                int x = yPos;
-                int y = currentXPos;
+                // The TEXT and LINE commands take the horizontal position first.
+                int textY = yPos;
+                int textX = currentXPos;
                 string curRotationMode = string.Empty;
                 switch (rotationMode)
                 {
                     case "Rotate180":
                         curRotationMode = "180";
-                        y = currentXPos;
+                        textX = currentXPos;
                         break;
 
                     case "Left90":
@@ -778,7 +777,7 @@ namespace PosPrinterSO
                         curRotationMode = "270";
                         break;
                     case "":
-                        x = yPos;
+                        textY = yPos;
                         break;
                 }
 
@@ -822,42 +821,42 @@ namespace PosPrinterSO
                         case "Rotate180":
                             // Under 180-degree rotation the underline runs leftward from X and
                             // sits above the baseline, offset by its own width.
-                            formattedData.Append("LINE " + y.ToString() + " " + (yPos - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + (y - data.Length * totalCharWidth * widthRatio).ToString() + " " + (yPos - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
+                            formattedData.Append("LINE " + textX.ToString() + " " + (yPos - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + (textX - data.Length * totalCharWidth * widthRatio).ToString() + " " + (yPos - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
                             break;
                         case "Left90":
                             // Under Left90 the line is vertical, one scaled height to the right,
                             // and runs downward by the text width.
-                            formattedData.Append("LINE " + (y + lineHeight * heightRatio).ToString() + " " + x.ToString() + " " + (y + lineHeight * heightRatio).ToString() + " " + (x - data.Length * totalCharWidth * widthRatio).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
+                            formattedData.Append("LINE " + (textX + lineHeight * heightRatio).ToString() + " " + textY.ToString() + " " + (textX + lineHeight * heightRatio).ToString() + " " + (textY - data.Length * totalCharWidth * widthRatio).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
                             break;
                         case "Right90":
-                            formattedData.Append("LINE " + (y - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + x.ToString() + " " + (y - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + (x + data.Length * totalCharWidth * widthRatio).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
+                            formattedData.Append("LINE " + (textX - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + textY.ToString() + " " + (textX - lineHeight * heightRatio - underlineThickness * heightRatio * thinknessFactor).ToString() + " " + (textY + data.Length * totalCharWidth * widthRatio).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
                             break;
                         case "":
-                            formattedData.Append("LINE " + y.ToString() + " " + (x + lineHeight * heightRatio).ToString() + " " + (y + data.Length * totalCharWidth * widthRatio).ToString() + " " + (x + lineHeight * heightRatio).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
+                            formattedData.Append("LINE " + textX.ToString() + " " + (textY + lineHeight * heightRatio).ToString() + " " + (textX + data.Length * totalCharWidth * widthRatio).ToString() + " " + (textY + lineHeight * heightRatio).ToString() + " " + (underlineThickness * heightRatio * thinknessFactor).ToString() + "\r\n");
                             break;
                     }
                 }
 
                 // The rotation suffix gives TEXT, TEXT90, TEXT180 or TEXT270. Two spaces separate
                 // the size from the horizontal position.
-                formattedData.Append("TEXT" + curRotationMode + " " + fontFace + " " + fontSize.ToString() + "  " + y.ToString() + " " + x.ToString() + " " + data + "\r\n");
+                formattedData.Append("TEXT" + curRotationMode + " " + fontFace + " " + fontSize.ToString() + "  " + textX.ToString() + " " + textY.ToString() + " " + data + "\r\n");
                 // The cursor moves past the text in the reading direction. Rotated 90 or 270, it
                 // moves along the vertical axis.
                 switch (rotationMode)
                 {
                     case "Rotate180":
-                        currentXPos = y - data.Length * totalCharWidth * widthRatio;
+                        currentXPos = textX - data.Length * totalCharWidth * widthRatio;
                         break;
                     case "Left90":
-                        xPos = y;
-                        yPos = x - data.Length * totalCharWidth * widthRatio;
+                        xPos = textX;
+                        yPos = textY - data.Length * totalCharWidth * widthRatio;
                         break;
                     case "Right90":
-                        xPos = y;
-                        yPos = x + data.Length * totalCharWidth * widthRatio;
+                        xPos = textX;
+                        yPos = textY + data.Length * totalCharWidth * widthRatio;
                         break;
                     case "":
-                        currentXPos = y + data.Length * totalCharWidth * widthRatio;
+                        currentXPos = textX + data.Length * totalCharWidth * widthRatio;
                         break;
                 }
             }

@@ -121,11 +121,11 @@ namespace PosPrinterSO
 
                         case "CutPaperOperation":
                             DataRow drCutPaperRow = dt.NewRow();
-                            CutPaperOperation spaceLineOperation = (CutPaperOperation)baseOperation;
+                            CutPaperOperation cutPaperOperation = (CutPaperOperation)baseOperation;
                             drCutPaperRow[0] = "CUTPAPER";
                             // The cut percentage is the only argument, so every other column in
                             // this row stays empty.
-                            drCutPaperRow[1] = spaceLineOperation.Percentage;
+                            drCutPaperRow[1] = cutPaperOperation.Percentage;
                             dt.Rows.Add(drCutPaperRow);
                             break;
 

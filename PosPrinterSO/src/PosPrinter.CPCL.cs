@@ -269,17 +269,17 @@ namespace PosPrinterSO
                     pathCtrlAsmbly = "SOFTWARE\\POSfor.Net\\ControlAssemblies";
                 }
 
-                RegistryKey rKeyLogging;
+                RegistryKey controlAssembliesKey;
 
-                rKeyLogging = Registry.LocalMachine.OpenSubKey(pathCtrlAsmbly);
-                if (rKeyLogging != null)
+                controlAssembliesKey = Registry.LocalMachine.OpenSubKey(pathCtrlAsmbly);
+                if (controlAssembliesKey != null)
                 {
-                    if (rKeyLogging.GetValue("FendaVel") != null)
+                    if (controlAssembliesKey.GetValue("FendaVel") != null)
                     {
-                        fontXMLPath = rKeyLogging.GetValue("FendaVel").ToString();
+                        fontXMLPath = controlAssembliesKey.GetValue("FendaVel").ToString();
                     }
-                    rKeyLogging.Close();
-                    rKeyLogging = null;
+                    controlAssembliesKey.Close();
+                    controlAssembliesKey = null;
                 }
                 // "Font.xml" is appended with no separator, so the registry value must end in a
                 // path separator. Without the registry value the result is "Font.xmlFont.xml", a
@@ -317,7 +317,7 @@ namespace PosPrinterSO
                     }
                 }
                 NoOfFont = dtCPCL.Rows.Count;
-                string[] fontPath = new string[NoOfFont];
+                string[] fontFaces = new string[NoOfFont];
                 // hsFont is replaced on every call. A duplicate Font_Index in the file makes Add
                 // throw, and the half-filled table is left in place.
                 hsFont = new Hashtable();
@@ -341,12 +341,12 @@ namespace PosPrinterSO
                         objFontTypeFace.totalCharWidth = Convert.ToInt32(currentRow["Total_Char_Width"].ToString());
                         hsFont.Add(iFontIndex, objFontTypeFace);
 
-                        fontPath[i] = currentRow["Font_Face"].ToString().Trim();
+                        fontFaces[i] = currentRow["Font_Face"].ToString().Trim();
 
                     }
                 }
 
-                return fontPath;
+                return fontFaces;
             }
             catch (Exception ex)
             { throw ex; }
@@ -420,11 +420,11 @@ namespace PosPrinterSO
         {
             try
             {
-                byte[] ENQ = new byte[2];
-                ENQ[0] = (byte)27;
-                ENQ[1] = (byte)104;
+                byte[] statusQuery = new byte[2];
+                statusQuery[0] = (byte)27;
+                statusQuery[1] = (byte)104;
 
-                byte[] returnVal = GetPrinterStatus(ENQ);
+                byte[] returnVal = GetPrinterStatus(statusQuery);
                 // The reply byte is turned into a base-2 string, and positions 2 and 3 are counted
                 // from the first character of that string as returned. An empty string is reported
                 // as Error.
@@ -1111,7 +1111,7 @@ namespace PosPrinterSO
                     base.RecLineHeight = value;
                     // RecSidewaysMaxLines is recomputed from pageWidth; for example, 576 / (24 +
                     // 6) = 19. A height plus spacing of 0 throws DivideByZeroException.
-                    base.Properties.RecSidewaysMaxLines = (int)pageWidth / (this.RecLineHeight + this.RecLineSpacing);
+                    base.Properties.RecSidewaysMaxLines = pageWidth / (this.RecLineHeight + this.RecLineSpacing);
                 }
             }
         }
@@ -1129,7 +1129,7 @@ namespace PosPrinterSO
                     base.RecLineSpacing = value;
                     // The same recomputation as in RecLineHeight, so the two properties stay
                     // consistent whichever one is set last.
-                    base.Properties.RecSidewaysMaxLines = (int)pageWidth / (this.RecLineHeight + this.RecLineSpacing);
+                    base.Properties.RecSidewaysMaxLines = pageWidth / (this.RecLineHeight + this.RecLineSpacing);
 
                 }
             }

@@ -454,7 +454,7 @@ namespace PosPrinterSO
         //Function to reverse the image colors in the event of white = false.
         public void InvertBitmap(Bitmap baseImage)
         {
-            int width, height;
+            int column, row;
             // The whole Stride * Height buffer is copied out, flipped and copied back before
             // UnlockBits. Without the copy back, the change would not reach the bitmap.
             BitmapData imageData = baseImage.LockBits(new Rectangle(0, 0, baseImage.Width, baseImage.Height), ImageLockMode.ReadWrite, baseImage.PixelFormat);
@@ -462,14 +462,14 @@ namespace PosPrinterSO
             int totalRows = imageData.Height;
             byte[] pixelValues = new byte[imageData.Height * imageData.Stride];
             System.Runtime.InteropServices.Marshal.Copy(imageData.Scan0, pixelValues, 0, pixelValues.Length);
-            for (height = 0; height < totalRows; height++)
+            for (row = 0; row < totalRows; row++)
             {
-                for (width = 0; width < bytesPerRow; width++)
+                for (column = 0; column < bytesPerRow; column++)
                 {
                     // XOR with 0xFF flips every pixel bit in place, including the padding bytes up
                     // to Stride. The image is changed for the caller as well.
-                    byte bitSet = (byte)(pixelValues[width + (height * imageData.Stride)] ^ 0xFF);
-                    pixelValues[width + (height * imageData.Stride)] = bitSet;
+                    byte bitSet = (byte)(pixelValues[column + (row * imageData.Stride)] ^ 0xFF);
+                    pixelValues[column + (row * imageData.Stride)] = bitSet;
                 }
             }
             System.Runtime.InteropServices.Marshal.Copy(pixelValues, 0, imageData.Scan0, pixelValues.Length);

@@ -28,9 +28,9 @@ namespace PosPrinterSO
                 int maxWidth = 0;
                 bool isFirstColumnWrap = false;
 
-                //Hex character size
-                int hexHeight = 0;
-                int hexWidth = 0;
+                // Forced line feeds and unit feed of the current element
+                int lineFeedCount = 0;
+                int unitFeed = 0;
 
                 // maxWidth is the width still free on the current output line, in the same units
                 // as pageWidth. It is reset to pageWidth every time a new line is started.
@@ -48,10 +48,10 @@ namespace PosPrinterSO
                 string buffer = string.Empty;
                 string repeatData = string.Empty;
                 string s = string.Empty;
-                // line_feed is the escape/attribute tail of the previous text element. When
+                // prevEscData is the escape/attribute tail of the previous text element. When
                 // pending buffer text is flushed later, it is written with this tail, so it keeps
                 // the attributes it was read with.
-                string line_feed = string.Empty;
+                string prevEscData = string.Empty;
                 // The character width and height of the previous element. They are used only to
                 // measure the carried-over buffer. Until the first text element sets them they are
                 // 0, and the divisions that use them would divide by zero.
@@ -85,7 +85,7 @@ namespace PosPrinterSO
                         // If there is remained data on the previous row.
                         if (buffer.Length > 0)
                         {
-                            retArray[lineNumber] = string.Concat(retArray[lineNumber]?.ToString(), buffer, line_feed, ctrlCharRowSeparator);
+                            retArray[lineNumber] = string.Concat(retArray[lineNumber]?.ToString(), buffer, prevEscData, ctrlCharRowSeparator);
                             maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                             remainedWidth = (maxWidth - printPosX) / (currenthHexWidth * currenthHexHeight);
 
@@ -162,21 +162,21 @@ namespace PosPrinterSO
                         // The italic field is only parsed. A non-numeric value still throws here.
                         Convert.ToInt32(escDataArray[2]);  //italic ON/OFF
 
-                        hexHeight = Convert.ToInt32(escDataArray[3]);
-                        hexWidth = Convert.ToInt32(escDataArray[4]);
+                        lineFeedCount = Convert.ToInt32(escDataArray[3]);
+                        unitFeed = Convert.ToInt32(escDataArray[4]);
                         string chkLine = escDataArray[0];             //print char data
 
                         // forcing a line feed is checked
-                        if (hexHeight > 0)
+                        if (lineFeedCount > 0)
                         {
                             if (dataArrayCount == 0)
                             {
-                                hexHeight++;
+                                lineFeedCount++;
                             }
                             // If there is remained data on the previous row.
                             if (buffer.Length > 0)
                             {
-                                retArray[lineNumber] = string.Concat(retArray[lineNumber]?.ToString(), buffer, line_feed, ctrlCharRowSeparator);
+                                retArray[lineNumber] = string.Concat(retArray[lineNumber]?.ToString(), buffer, prevEscData, ctrlCharRowSeparator);
                                 maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                 remainedWidth = (maxWidth - printPosX) / (currenthHexWidth * currenthHexHeight);
                                 buffer = string.Empty;
@@ -184,7 +184,7 @@ namespace PosPrinterSO
 
                             isFirstColumnWrap = false;
 
-                            for (int hexLine = 0; hexLine <= hexHeight; hexLine++)
+                            for (int hexLine = 0; hexLine <= lineFeedCount; hexLine++)
                             {
                                 // A new line is opened only when the current one already has
                                 // content, so an empty current line is reused for the first blank
@@ -201,7 +201,7 @@ namespace PosPrinterSO
                         }
 
                         // forcing a line feed is not checked
-                        if (chkLine.Length == 0 && hexWidth == 0)
+                        if (chkLine.Length == 0 && unitFeed == 0)
                         {
                             ++dataArrayCount;
                             continue;
@@ -222,16 +222,16 @@ namespace PosPrinterSO
                                     printPosX = 0;
                                     maxWidth = pageWidth;
 
-                                    if (hexWidth > 0)
+                                    if (unitFeed > 0)
                                     {
-                                        escData = CheckUnitFeed(line_feed);
-                                        hexWidth = 0;
+                                        escData = CheckUnitFeed(prevEscData);
+                                        unitFeed = 0;
                                     }
 
                                     retArray.Add(lineNumber, string.Empty);
                                     maxWidth = pageWidth;
                                     buffer = buffer.TrimStart(' ');
-                                    retArray[lineNumber] = buffer + line_feed + ctrlCharRowSeparator;
+                                    retArray[lineNumber] = buffer + prevEscData + ctrlCharRowSeparator;
                                     maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                 }
                                 else
@@ -243,7 +243,7 @@ namespace PosPrinterSO
                                     // defined elsewhere.
                                     if (CheckSpace(dataArray, dataArrayCount, (maxWidth - printPosX), bufferLength) == true)
                                     {
-                                        retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + line_feed + ctrlCharRowSeparator;
+                                        retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + prevEscData + ctrlCharRowSeparator;
                                         maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                     }
                                     else
@@ -251,14 +251,14 @@ namespace PosPrinterSO
                                         ++lineNumber;
                                         printPosX = 0;
                                         maxWidth = pageWidth;
-                                        if (hexWidth > 0)
+                                        if (unitFeed > 0)
                                         {
                                             escData = CheckUnitFeed(escData);
-                                            hexWidth = 0;
+                                            unitFeed = 0;
                                         }
                                         retArray.Add(lineNumber, string.Empty);
                                         buffer = buffer.TrimStart(' ');
-                                        retArray[lineNumber] = buffer + line_feed + ctrlCharRowSeparator;
+                                        retArray[lineNumber] = buffer + prevEscData + ctrlCharRowSeparator;
                                         maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                         isFirstColumnWrap = true;
                                     }
@@ -270,22 +270,22 @@ namespace PosPrinterSO
 
                                 if (CheckSpace(dataArray, dataArrayCount, (maxWidth - printPosX), bufferLength))
                                 {
-                                    retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + line_feed + ctrlCharRowSeparator;
+                                    retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + prevEscData + ctrlCharRowSeparator;
                                 }
                                 else
                                 {
                                     ++lineNumber;
                                     printPosX = 0;
                                     maxWidth = pageWidth;
-                                    if (hexWidth > 0)
+                                    if (unitFeed > 0)
                                     {
-                                        escData = CheckUnitFeed(line_feed);
-                                        hexWidth = 0;
+                                        escData = CheckUnitFeed(prevEscData);
+                                        unitFeed = 0;
                                     }
                                     retArray.Add(lineNumber, string.Empty);
                                     maxWidth = pageWidth;
                                     buffer = buffer.TrimStart(' ');
-                                    retArray[lineNumber] = buffer + line_feed + ctrlCharRowSeparator;
+                                    retArray[lineNumber] = buffer + prevEscData + ctrlCharRowSeparator;
                                 }
                                 maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                 isFirstColumnWrap = false;
@@ -308,7 +308,7 @@ namespace PosPrinterSO
                             {
                                 if (checkSpace)
                                 {
-                                    retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + line_feed + ctrlCharRowSeparator;
+                                    retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + prevEscData + ctrlCharRowSeparator;
                                     maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                 }
                                 else
@@ -316,17 +316,17 @@ namespace PosPrinterSO
                                     ++lineNumber;
                                     printPosX = 0;
                                     maxWidth = pageWidth;
-                                    if (hexWidth > 0)
+                                    if (unitFeed > 0)
                                     {
-                                        escData = CheckUnitFeed(line_feed);
-                                        hexWidth = 0;
+                                        escData = CheckUnitFeed(prevEscData);
+                                        unitFeed = 0;
                                     }
                                     retArray.Add(lineNumber, string.Empty);
                                     maxWidth = pageWidth;
                                     buffer = buffer.TrimStart(' ');
                                     if (buffer.Length > 0)
                                     {
-                                        retArray[lineNumber] = buffer + line_feed + ctrlCharRowSeparator;
+                                        retArray[lineNumber] = buffer + prevEscData + ctrlCharRowSeparator;
                                         maxWidth = maxWidth - printPosX - (buffer.Length * currenthHexWidth * currenthHexHeight);
                                     }
                                    isFirstColumnWrap = false;
@@ -342,10 +342,10 @@ namespace PosPrinterSO
                                         printPosX = 0;
                                         maxWidth = pageWidth;
 
-                                        if (hexWidth > 0)
+                                        if (unitFeed > 0)
                                         {
                                             escData = CheckUnitFeed(escData);
-                                            hexWidth = 0;
+                                            unitFeed = 0;
                                         }
                                         retArray.Add(lineNumber, string.Empty);
                                         maxWidth = pageWidth;
@@ -386,10 +386,10 @@ namespace PosPrinterSO
                                 printPosX = 0;
                                 maxWidth = pageWidth;
 
-                                if (hexWidth > 0)
+                                if (unitFeed > 0)
                                 {
                                     escData = CheckUnitFeed(escData);
-                                    hexWidth = 0;
+                                    unitFeed = 0;
                                 }
 
                                 retArray.Add(lineNumber, string.Empty);
@@ -457,10 +457,10 @@ namespace PosPrinterSO
                                         ++lineNumber;
                                         printPosX = 0;
                                         maxWidth = pageWidth;
-                                        if (hexWidth > 0)
+                                        if (unitFeed > 0)
                                         {
                                             escData = CheckUnitFeed(escData);
-                                            hexWidth = 0;
+                                            unitFeed = 0;
                                         }
                                         retArray.Add(lineNumber, string.Empty);
                                         isFirstColumnWrap = false;
@@ -487,10 +487,10 @@ namespace PosPrinterSO
                                         printPosX = 0;
                                         maxWidth = pageWidth;
 
-                                        if (hexWidth > 0)
+                                        if (unitFeed > 0)
                                         {
                                             escData = CheckUnitFeed(escData);
-                                            hexWidth = 0;
+                                            unitFeed = 0;
                                         }
                                         retArray.Add(lineNumber, string.Empty);
                                         isFirstColumnWrap = false;
@@ -529,10 +529,10 @@ namespace PosPrinterSO
                                 // The unit feed is applied only to the first segment that is
                                 // written, then cleared. Later segments of this element keep the
                                 // adjusted escData.
-                                if (hexWidth > 0)
+                                if (unitFeed > 0)
                                 {
                                     escData = CheckUnitFeed(escData);
-                                    hexWidth = 0;
+                                    unitFeed = 0;
                                 }
                                 maxWidth = maxWidth - printPosX - (wordWrap.Length * charWidth * charHeight);
                                 buffer = repeatData.Substring((repeatData.LastIndexOf(" ") + 1)) + buffer;
@@ -547,10 +547,10 @@ namespace PosPrinterSO
                                     ++lineNumber;
                                     printPosX = 0;
                                     maxWidth = pageWidth;
-                                    if (hexWidth > 0)
+                                    if (unitFeed > 0)
                                     {
                                         escData = CheckUnitFeed(escData);
-                                        hexWidth = 0;
+                                        unitFeed = 0;
                                     }
                                     retArray.Add(lineNumber, string.Empty);
                                     isFirstColumnWrap = false;
@@ -563,10 +563,10 @@ namespace PosPrinterSO
                                 {
                                     retArray[lineNumber] = retArray[lineNumber]?.ToString() + repeatData + escData + ctrlCharRowSeparator;
 
-                                    if (hexWidth > 0)
+                                    if (unitFeed > 0)
                                     {
                                         escData = CheckUnitFeed(escData);
-                                        hexWidth = 0;
+                                        unitFeed = 0;
                                     }
                                 }
 
@@ -579,10 +579,10 @@ namespace PosPrinterSO
                                     printPosX = 0;
                                     maxWidth = pageWidth;
                                     remainedWidth = (maxWidth - printPosX) / (charWidth * charHeight);
-                                    if (hexWidth > 0)
+                                    if (unitFeed > 0)
                                     {
                                         escData = CheckUnitFeed(escData);
-                                        hexWidth = 0;
+                                        unitFeed = 0;
                                     }
                                     retArray.Add(lineNumber, string.Empty);
                                     isFirstColumnWrap = false;
@@ -608,10 +608,10 @@ namespace PosPrinterSO
                             {
                                 string wordWrap = buffer.Substring(0, buffer.LastIndexOf(" "));
                                 retArray[lineNumber] = retArray[lineNumber]?.ToString() + wordWrap + escData + ctrlCharRowSeparator;
-                                if (hexWidth > 0)
+                                if (unitFeed > 0)
                                 {
                                     escData = CheckUnitFeed(escData);
-                                    hexWidth = 0;
+                                    unitFeed = 0;
                                 }
                                 buffer = buffer.Substring(buffer.LastIndexOf(" "));
                                 maxWidth = maxWidth - printPosX - (wordWrap.Length * charWidth * charHeight);
@@ -620,10 +620,10 @@ namespace PosPrinterSO
                             else
                             {
                                 retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + escData + ctrlCharRowSeparator;
-                                if (hexWidth > 0)
+                                if (unitFeed > 0)
                                 {
                                     escData = CheckUnitFeed(escData);
-                                    hexWidth = 0;
+                                    unitFeed = 0;
                                 }
                                 maxWidth = maxWidth - printPosX - (buffer.Length * charWidth * charHeight);
                                 remainedWidth = (maxWidth - printPosX) / (charWidth * charHeight);
@@ -639,15 +639,15 @@ namespace PosPrinterSO
                         }
 
                         // Next line blank
-                        if (hexWidth > 0 && chkLine.Length > 0)
+                        if (unitFeed > 0 && chkLine.Length > 0)
                         {
                             escData = CheckUnitFeed(escData);
-                            hexWidth = 0;
+                            unitFeed = 0;
                         }
                         // Every processed text element ends the line with its attribute tail, even
                         // when no text was added, so the attributes reach the printer.
                         retArray[lineNumber] = retArray[lineNumber]?.ToString() + string.Empty + escData + ctrlCharRowSeparator;
-                        line_feed = escData;
+                        prevEscData = escData;
 
                         //Next line setting
                         currenthHexWidth = charWidth;
@@ -660,7 +660,7 @@ namespace PosPrinterSO
                 // Reception data remained on the last
                 if (buffer.Length > 0)
                 {
-                    retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + line_feed + ctrlCharRowSeparator;
+                    retArray[lineNumber] = retArray[lineNumber]?.ToString() + buffer + prevEscData + ctrlCharRowSeparator;
                 }
 
                 return retArray;

@@ -913,7 +913,7 @@ namespace PosPrinterSO
         {
             try
             {
-                StringBuilder GetInformation = new StringBuilder();
+                StringBuilder pageForm = new StringBuilder();
                 // newLine is trimmed first, so trailing line breaks do not produce empty lines
                 // that would move yPos down.
                 data = data.TrimEnd(newLine);
@@ -997,7 +997,7 @@ namespace PosPrinterSO
                     }
 
                 }
-                GetInformation.Append(formattedData.ToString());
+                pageForm.Append(formattedData.ToString());
             }
             catch (Exception ex)
             {
@@ -1013,7 +1013,7 @@ namespace PosPrinterSO
         {
             try
             {
-                StringBuilder GetInformation = new StringBuilder();
+                StringBuilder pageForm = new StringBuilder();
                 int distance = 0;
                 if ("Rotate180".ToUpper() != rotationMode.ToUpper())
                 {
@@ -1028,23 +1028,23 @@ namespace PosPrinterSO
                     }
                     if (distance < yPos)
                     {
-                        GetInformation = PageModeFormHeaderCommand();
-                        GetInformation.Append(formattedData.ToString());
-                        GetInformation.Append(GetMag(currFontFace, 1, 1));
+                        pageForm = PageModeFormHeaderCommand();
+                        pageForm.Append(formattedData.ToString());
+                        pageForm.Append(GetMag(currFontFace, 1, 1));
                         if (opearationMode == "TEAR OFF" && notifyTearOff == "YES")
                         {
-                            GetInformation.Append("BEEP 16\r\n");
+                            pageForm.Append("BEEP 16\r\n");
                         }
                         if (!isContinuous)
                         {
-                            GetInformation.Append("FORM\r\n");
+                            pageForm.Append("FORM\r\n");
                         }
-                        GetInformation.Append("PRINT\r\n");
+                        pageForm.Append("PRINT\r\n");
                         // The page is sent only when it holds content, so an empty page never
                         // triggers a feed.
                         if (formattedData.Length > 0)
                         {
-                            PrintData(GetInformation.ToString());
+                            PrintData(pageForm.ToString());
                         }
                         formattedData = new StringBuilder();
                         if (rotationMode.ToUpper() == "Rotate180".ToUpper())
@@ -1065,21 +1065,21 @@ namespace PosPrinterSO
                     distance = pgYPos + objectHeight;
                     if (distance > yPos)
                     {
-                        GetInformation = PageModeFormHeaderCommand();
-                        GetInformation.Append(formattedData.ToString());
-                        GetInformation.Append(GetMag(currFontFace, 1, 1));
+                        pageForm = PageModeFormHeaderCommand();
+                        pageForm.Append(formattedData.ToString());
+                        pageForm.Append(GetMag(currFontFace, 1, 1));
                         if (opearationMode == "TEAR OFF" && notifyTearOff == "YES")
                         {
-                            GetInformation.Append("BEEP 16\r\n");
+                            pageForm.Append("BEEP 16\r\n");
                         }
                         if (!isContinuous)
                         {
-                            GetInformation.Append("FORM\r\n");
+                            pageForm.Append("FORM\r\n");
                         }
-                        GetInformation.Append("PRINT\r\n");
+                        pageForm.Append("PRINT\r\n");
                         if (formattedData.Length > 0)
                         {
-                            PrintData(GetInformation.ToString());
+                            PrintData(pageForm.ToString());
                         }
                         formattedData = new StringBuilder();
                         if (rotationMode.ToUpper() == "Rotate180".ToUpper())
@@ -1109,7 +1109,7 @@ namespace PosPrinterSO
         {
             try
             {
-                StringBuilder GetInformation = new StringBuilder();
+                StringBuilder pageForm = new StringBuilder();
                 int distance = 0;
                 //Default Mode Print position starts at 0,0
                 if (rotationMode == "Left90")
@@ -1119,28 +1119,28 @@ namespace PosPrinterSO
                         // Left90 moves toward the right edge. For example, with pageWidth 384,
                         // xPosDefault 10 and an object height of 24, the limit is 350.
                         distance = pageWidth - objectHeight - xPosDefault;
-                        GetInformation = FormHeaderCommand(); // For Normal mode bmp printing
+                        pageForm = FormHeaderCommand(); // For Normal mode bmp printing
                     }
                     else
                     {
                         distance = pgXPos + pgWidth + pgHorPos - objectHeight;
-                        GetInformation = PageModeFormHeaderCommand();
+                        pageForm = PageModeFormHeaderCommand();
                     }
                     if (distance < currentXPos)
                     {
-                        GetInformation.Append(formattedData.ToString());
-                        GetInformation.Append(GetMag(currFontFace, 1, 1));
+                        pageForm.Append(formattedData.ToString());
+                        pageForm.Append(GetMag(currFontFace, 1, 1));
                         if (opearationMode == "TEAR OFF" && notifyTearOff == "YES")
                         {
-                            GetInformation.Append("BEEP 16\r\n");
+                            pageForm.Append("BEEP 16\r\n");
                         }
                         if (!isContinuous)
                         {
-                            GetInformation.Append("FORM\r\n");
+                            pageForm.Append("FORM\r\n");
                         }
-                        GetInformation.Append("PRINT\r\n");
+                        pageForm.Append("PRINT\r\n");
                         // Unlike page mode, this flush prints even when formattedData is empty.
-                        PrintData(GetInformation.ToString());
+                        PrintData(pageForm.ToString());
                         formattedData = new StringBuilder();
                         //Reset to default position for next string
                         if (mode == "LINE")
@@ -1162,27 +1162,27 @@ namespace PosPrinterSO
                         // Right90 starts at the right and moves toward the left, so the page is
                         // full once currentXPos drops below this distance.
                         distance = objectHeight + xPosDefault;
-                        GetInformation = FormHeaderCommand();
+                        pageForm = FormHeaderCommand();
                     }
                     else
                     {
                         distance = pgXPos + objectHeight;
-                        GetInformation = PageModeFormHeaderCommand();
+                        pageForm = PageModeFormHeaderCommand();
                     }
                     if (distance > currentXPos)
                     {
-                        GetInformation.Append(formattedData.ToString());
-                        GetInformation.Append(GetMag(currFontFace, 1, 1));
+                        pageForm.Append(formattedData.ToString());
+                        pageForm.Append(GetMag(currFontFace, 1, 1));
                         if (opearationMode == "TEAR OFF" && notifyTearOff == "YES")
                         {
-                            GetInformation.Append("BEEP 16\r\n");
+                            pageForm.Append("BEEP 16\r\n");
                         }
                         if (!isContinuous)
                         {
-                            GetInformation.Append("FORM\r\n");
+                            pageForm.Append("FORM\r\n");
                         }
-                        GetInformation.Append("PRINT\r\n");
-                        PrintData(GetInformation.ToString());
+                        pageForm.Append("PRINT\r\n");
+                        PrintData(pageForm.ToString());
                         formattedData = new StringBuilder();
                         //Reset to default position for next string
                         if (mode == "LINE")

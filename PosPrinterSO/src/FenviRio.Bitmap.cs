@@ -408,36 +408,16 @@ namespace PosPrinterSO
                     int columnCount = 0;
                     for (; columnCount < binaryHorizontalBytes; columnCount++)
                     {
-                        int hb, lb;
-                        if (invertBitmap)
-                        {
-                            Byte val = scanLine[columnCount];
-                            hb = (val) >> 4;
-                            lb = (val) & 0x0F;
-                        }
-                        else
-                        {
-                            hb = (scanLine[columnCount]) >> 4;
-                            lb = (scanLine[columnCount]) & 0x0F;
-                        }
+                        int hb = (scanLine[columnCount]) >> 4;
+                        int lb = (scanLine[columnCount]) & 0x0F;
                         graphicData += hexa[hb].ToString();
                         graphicData += hexa[lb].ToString();
                     }
                     if (binaryHorizontalBytes != horizontalBytes)
                     {
                         int bitsInLastByte = baseImage.Width % 8;
-                        int hb, lb;
-                        if (invertBitmap)
-                        {
-                            Byte val = scanLine[columnCount];
-                            hb = ((val) >> 4) | trimBinary[bitsInLastByte];
-                            lb = ((val) & 0x0F) | trimHex[bitsInLastByte];
-                        }
-                        else
-                        {
-                            hb = ((scanLine[columnCount]) >> 4) | trimBinary[bitsInLastByte];
-                            lb = ((scanLine[columnCount]) & 0x0F) | trimHex[bitsInLastByte];
-                        }
+                        int hb = ((scanLine[columnCount]) >> 4) | trimBinary[bitsInLastByte];
+                        int lb = ((scanLine[columnCount]) & 0x0F) | trimHex[bitsInLastByte];
                         graphicData += hexa[hb].ToString();
                         graphicData += hexa[lb].ToString();
                     }

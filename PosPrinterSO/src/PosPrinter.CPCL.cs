@@ -381,24 +381,7 @@ namespace PosPrinterSO
                         }
 
                         // The count is in characters, so it is the same in every MapMode.
-                        switch (MapMode)
-                        {
-                            case MapMode.Dots:
-                                arrLineChars[index] = LineChars;
-                                break;
-                            case MapMode.English:
-                                arrLineChars[index] = LineChars;
-                                break;
-                            case MapMode.Metric:
-                                arrLineChars[index] = LineChars;
-                                break;
-                            case MapMode.Twips:
-                                arrLineChars[index] = LineChars;
-                                break;
-                            default:
-                                arrLineChars[index] = LineChars;
-                                break;
-                        }
+                        arrLineChars[index] = LineChars;
 
 
                     }

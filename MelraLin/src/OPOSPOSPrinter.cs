@@ -865,6 +865,8 @@ namespace MelraLin
                     MessageBox.Show(ex.Message.ToString(), "POS Printer Service",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                // As in OpenService, the service object could not be created or opened.
+                retVal = (int)ErrorCode.NoService;
 
             }
 
@@ -4269,13 +4271,13 @@ namespace MelraLin
         #endregion
 
         /// <summary>
-        /// Handler attached by OpenService. It shows a blocking box, translates the event into the
-        /// stored codes, lets the application choose a response through errorResponse, and writes
-        /// that number back as the device's ErrorResponse.
+        /// Handler attached by OpenService. It traces the event, translates it into the stored
+        /// codes, lets the application choose a response through errorResponse, and writes that
+        /// number back as the device's ErrorResponse.
         /// </summary>
         void objPosPrinter_ErrorEvent(object sender, DeviceErrorEventArgs e)
         {
-            MessageBox.Show("Error Event");
+            System.Diagnostics.Debug.WriteLine("Error Event");
 
             this.ErrorEventException(e, ref this.resultCode, ref this.resultCodeExtended, ref this.errorLocus, ref this.errorResponse);
 

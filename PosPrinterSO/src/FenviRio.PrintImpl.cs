@@ -354,8 +354,7 @@ namespace PosPrinterSO
         }
 
         /// <summary>
-        /// Sends the bitmap as a form of its own at the current position. The position is kept, so
-        /// a rotate-print collection that calls this goes on where it was.
+        /// Sends the bitmap as a form of its own at the current position. The position is kept.
         /// </summary>
         protected override PrintResults PrintBitmapImpl(PrinterStation station, string fileName, int width, int alignment)
         {

@@ -402,10 +402,9 @@ namespace PosPrinterSO
                         #endregion
                         case "PrintBitmapOperation":
                             PrintBitmapOperation pBitmap = (PrintBitmapOperation)pOpt;
-                            // Bitmaps go through PrintBitmapImpl directly instead of being added
-                            // to formattedData, so they print ahead of the buffered text. Only
-                            // bitmaps with no rotation get this far.
-                            this.PrintBitmapImpl(pBitmap.Station, pBitmap.FileName, pBitmap.Width, pBitmap.Alignment);
+                            // Bitmaps are added to formattedData in their place, as in a
+                            // transaction. Only bitmaps with no rotation get this far.
+                            this.formattedData.Append(PrintBitmap(pBitmap.FileName, pBitmap.Alignment));
                             break;
 
                         default:

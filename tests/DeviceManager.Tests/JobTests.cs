@@ -165,6 +165,18 @@ namespace DeviceManager.Tests
                     w.Click("btnApply");
                     Window.Device("USB1", out device);
                     Assert.Equal("/dev/usb/lp1", device.GetAttribute("HardwarePath"));
+
+                    // A model changed after the search is sent back to search, and the stored
+                    // device stays as it was.
+                    w.SelectNode("USB1");
+                    w.Click("btnUSBSearch");
+                    w.Get<ListBox>("lstSelectedPrinter").SelectedIndex = 0;
+                    w.Select("cmbDeviceName", "TX 200");
+                    w.Reply("Yes");
+                    w.Click("btnApply");
+                    Assert.Equal("Please search the USB Printer", w.Get<Label>("lblErrorMsg").Text);
+                    Assert.Equal("MX 400", Window.Device("USB1", out device)["ModelName"]);
+                    Assert.Equal("/dev/usb/lp1", device.GetAttribute("HardwarePath"));
                 });
             }
         }

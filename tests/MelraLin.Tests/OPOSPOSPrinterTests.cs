@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using Xunit;
@@ -150,10 +152,19 @@ namespace MelraLin.Tests
         public void OpenServiceReportsNoServiceWhenTheServiceObjectCannotOpen()
         {
             Assert.Equal(104, Open("FILE", Path.Combine(folder, "printed.prn"), "0", "wide"));
+
+            // Open, on a new bridge, shows the failure in a message box and reports it too.
+            bridge = (OPOSPOSPrinter)OposControl.OposControl.CreateServiceObject(LogicalName);
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                closer.Tick += (sender, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().ToList()) box.Close(); };
+                closer.Start();
+                Assert.Equal(104, bridge.Open(LogicalName));
+            }
         }
 
         [Fact]
-        public void PrinterGoingOfflineReachesTheControlAsStatusUpdate()
+        public void PrinterGoingOfflineReachesTheControlAsStatusUpdateAndError()
         {
             printer = Process.Start(new ProcessStartInfo("mono",
                 "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrinterStandIn.exe") + "\" --port 0 --discovery-port 0 --file \"" + Path.Combine(folder, "printed.bin") + "\"")
@@ -167,6 +178,12 @@ namespace MelraLin.Tests
             WaitFor(() => Array.IndexOf(dispatch.Received(), "SOStatusUpdate " + OPOS_PS_OFFLINE) >= 0);
 
             Assert.Contains("SOStatusUpdate " + OPOS_PS_OFFLINE, dispatch.Received());
+
+            // An asynchronous print then fails, and the control hears of it at once.
+            Assert.Equal(0, bridge.SetPropertyNumber(OPOSPOSPrinter.PIDXPtr_AsyncMode, 1));
+            Assert.Equal(0, bridge.PrintNormal(PTR_S_RECEIPT, "OFFLINE\n"));
+            WaitFor(() => Array.Exists(dispatch.Received(), e => e.StartsWith("SOError")));
+            Assert.Contains("SOError 106", dispatch.Received());
         }
 
         [Fact]
@@ -217,6 +234,11 @@ namespace MelraLin.Tests
             public void SOOutputComplete(Int32 OutputID)
             {
                 lock (events) events.Add("SOOutputComplete " + OutputID);
+            }
+
+            public void SOError(Int32 ResultCode, Int32 ResultCodeExtended, Int32 ErrorLocus, ref Int32 ErrorResponse)
+            {
+                lock (events) events.Add("SOError " + ResultCode);
             }
         }
     }

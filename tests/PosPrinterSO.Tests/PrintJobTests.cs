@@ -123,6 +123,13 @@ namespace PosPrinterSO.Tests
             printer.PrintBitmap(PrinterStation.Receipt, bitmap, -11, PosPrinter.PrinterBitmapCenter);
             printed = Printed(() => printer.PageModePrint(PageModePrintControl.Normal));
             Assert.Equal(Header + "EG 2 4 280 0 " + BitmapRows + "\r\n" + End, printed);
+
+            // In a rotate-print collection the bitmap prints in its place, after the text before it.
+            printer.RotatePrint(PrinterStation.Receipt, PrintRotation.Rotate180);
+            printer.PrintNormal(PrinterStation.Receipt, "Before\n");
+            printer.PrintBitmap(PrinterStation.Receipt, bitmap, -11, PosPrinter.PrinterBitmapCenter);
+            printed = Printed(() => printer.RotatePrint(PrinterStation.Receipt, PrintRotation.Normal));
+            Assert.Equal(Header + "SETMAG 1 1\r\nTEXT 7 0  10 30 Before\r\nSETMAG 1 1\r\nEG 2 4 275 54 " + BitmapRows + "\r\n" + End, printed);
         }
 
         [Fact]

@@ -816,10 +816,13 @@ namespace DeviceManager
                 }
                 // The old entry is deleted before the new one is written, so a rename or a port
                 // change never leaves two entries. deviceNameModifiable must already be the old
-                // name here.
+                // name here. A write that is refused puts the file back as it was.
+                byte[] configurationBeforeDelete = File.ReadAllBytes(objRALREVEXConfig.xmlFileName);
                 objRALREVEXConfig.DeleteDevice(deviceNameModifiable);
                 if (!(WriteIntoXMLFile(serviceObjectName, deviceName, deviceNameModifiable)))
                 {
+                    File.WriteAllBytes(objRALREVEXConfig.xmlFileName, configurationBeforeDelete);
+                    objRALREVEXConfig.LoadXml(objRALREVEXConfig.xmlFileName);
                     return;
                 }
                 tempHardwarePath = string.Empty;

@@ -173,8 +173,8 @@ namespace DeviceManager
                 // The send is asynchronous. Receives are started without waiting for sendDone.
                 mcastSocket.BeginSendTo(sendbuf, 0, sendbuf.Length, SocketFlags.None, ipep, new AsyncCallback(SendCallback), mcastSocket);
                 EndPoint tempRemoteEP = new IPEndPoint(IPAddress.Any, 0);
-                // A zero first byte in the new buffer stops the loop. Otherwise the loop blocks
-                // until ReceiveCallback signals allDone and then starts another receive.
+                // Each receive is given a second for ReceiveCallback to signal allDone. A zero
+                // first byte in its buffer then means no reply came, and stops the loop.
                 try // keep listening until a new reply found until there is no change in new reply to check the end of printer response
                 {
                     while (true)
@@ -184,7 +184,7 @@ namespace DeviceManager
                         state.workSocket = mcastSocket;
                         mcastSocket.BeginReceiveFrom(state.buffer, 0, StateObject.bufferSize, 0,
                         ref tempRemoteEP, new AsyncCallback(ReceiveCallback), state);
-                       
+                        allDone.WaitOne(1000);
 
                         if (Encoding.ASCII.GetString(state.buffer)[0] == 0)
                         {
